@@ -1,0 +1,26 @@
+using System; 
+namespace Infragistics.Shared 
+{
+ /// <summary>
+ /// AllowMultiple lets one class declare several tab pages.
+ /// </summary>
+ [AttributeUsage( AttributeTargets.Class, AllowMultiple = true ) ]    
+internal sealed class  LocalizedTabCaptionAttribute : UltraPropertyPageAttribute
+{
+ public LocalizedTabCaptionAttribute( string tabCaption, System.Type ultraPropControlType )
+: base( tabCaption, ultraPropControlType ) 
+{ 
+} 
+public LocalizedTabCaptionAttribute( string tabCaption, string ultraPropControlType )
+: base( tabCaption, ultraPropControlType ) 
+  { 
+} 
+public override string TabCaption {
+ get {
+ // The base caption is a lookup key, not display text; a null culture is passed explicitly, with
+ // the cast choosing the CultureInfo overload.
+ return UncustomizedStringHelper.GetUncustomizedString( (System.Globalization.CultureInfo) null, base.TabCaption ); 
+}
+} 
+} 
+} 
