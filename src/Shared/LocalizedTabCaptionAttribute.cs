@@ -19,7 +19,7 @@ public override string TabCaption {
  get {
  // The base caption is a lookup key, not display text; a null culture is passed explicitly, with
  // the cast choosing the CultureInfo overload.
- return UncustomizedStringHelper.GetUncustomizedString( (System.Globalization.CultureInfo) null, base.TabCaption ); 
+ return ResourceStrings.GetUncustomizedString( (System.Globalization.CultureInfo) null, base.TabCaption ); 
 }
 } 
 } 

@@ -25,7 +25,7 @@ namespace Infragistics.Shared
             {
                 // The base value is used as a lookup key, not shown directly; a null culture is
                 // passed so the helper picks the culture itself.
-                return StringResourceHelper.GetUncustomizedString((CultureInfo)null, base.TabCaption);            
+                return ResourceStrings.GetUncustomizedString((CultureInfo)null, base.TabCaption);            
             }
         }
     }

@@ -19,9 +19,9 @@ namespace Infragistics.Shared
         }
 
         /// <summary>
-        /// The base caption is a resource key here; the shown text comes from LocalizationHelper's
+        /// The base caption is a resource key here; the shown text comes from ResourceStrings'
         /// uncustomized lookup, so user customizations never change it.
         /// </summary>
-        public override string TabCaption => LocalizationHelper.GetUncustomizedString(null, base.TabCaption);
+        public override string TabCaption => ResourceStrings.GetUncustomizedString(null, base.TabCaption);
     }
 }

@@ -28,7 +28,7 @@ namespace Infragistics.Shared
             {
                 // The stored caption is used as a resource key, so designers show the uncustomized
                 // string even when display strings have been customized.
-                return UncustomizedStrings.GetUncustomizedString(null, base.TabCaption);
+                return ResourceStrings.GetUncustomizedString(null, base.TabCaption);
             }
         }
 

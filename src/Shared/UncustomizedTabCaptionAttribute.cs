@@ -21,5 +21,5 @@ internal sealed class UncustomizedTabCaptionAttribute : UltraPropertyPageAttribu
 	/// Caption bypasses string customization, so the tab always shows the text given to the
 	/// constructor rather than a customized replacement.
 	/// </summary>
-	public override string TabCaption => StringCustomization.GetUncustomizedString(null, base.TabCaption);
+	public override string TabCaption => ResourceStrings.GetUncustomizedString(null, base.TabCaption);
 }

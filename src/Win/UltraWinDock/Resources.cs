@@ -27,7 +27,7 @@ namespace Infragistics.Win.UltraWinDock
 		/// </remarks>
 		public static Infragistics.Shared.ResourceCustomizer Customizer
 		{
-			get { return CorpResources.Customizer; }
+			get { return Infragistics.Shared.ResourceStrings.Customizer; }
 		}
 
 		/// <summary>
