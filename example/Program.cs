@@ -2,6 +2,7 @@ using System;
 using System.Drawing;
 using System.Windows.Forms;
 using Infragistics.Win;
+using Infragistics.Win.IGControls;
 
 namespace Example
 {
@@ -21,6 +22,25 @@ namespace Example
 			metrics.Items.Add( "Scroll button size: " + ScaledSystemInformation.GetScrollButtonSize( this ) );
 			metrics.Items.Add( "Menu check size: " + ScaledSystemInformation.GetMenuCheckSize( this ) );
 			this.Controls.Add( metrics );
+
+			// A label with a drawn context menu; each item's effect shows on the label.
+			Label target = new Label { Text = "Right-click here", Location = new Point( 10, 10 ), Size = new Size( 300, 40 ), BorderStyle = BorderStyle.FixedSingle };
+			ContextMenuManager menu = new ContextMenuManager { Style = MenuStyle.Office2007, ShowShortcuts = true };
+			ContextMenuItem bold = menu.MenuItems.Add( "Bold", delegate( object sender, EventArgs e )
+			{
+				ContextMenuItem item = (ContextMenuItem)sender;
+				item.Checked = !item.Checked;
+				target.Font = new Font( target.Font, item.Checked ? FontStyle.Bold : FontStyle.Regular );
+			} );
+			bold.PerformClick();
+			bold.Shortcut = Shortcut.CtrlB;
+			menu.MenuItems.Add( "Unavailable", null ).Enabled = false;
+			menu.MenuItems.AddSeparator();
+			ContextMenuItem colour = menu.MenuItems.Add( "Colour", null );
+			colour.MenuItems.Add( "Red", delegate { target.ForeColor = Color.Red; } );
+			colour.MenuItems.Add( "Blue", delegate { target.ForeColor = Color.Blue; } );
+			menu.ApplyToControl( target );
+			this.Controls.Add( target );
 		}
 
 		[STAThread]

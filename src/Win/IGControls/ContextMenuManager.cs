@@ -608,7 +608,7 @@ namespace Infragistics.Win.IGControls
             return key;
         }
 
-        private static ToolStripDropDownDirection GetToolStripDropDownDirection(LeftRightAlignment leftRightAlignment)
+        internal static ToolStripDropDownDirection GetToolStripDropDownDirection(LeftRightAlignment leftRightAlignment)
         {
             // Every value except Left, including Right, opens to the right.
             switch (leftRightAlignment)
@@ -814,7 +814,7 @@ namespace Infragistics.Win.IGControls
                     return;
 
                 // Check values to make sure they are >= 0
-                if (this.imageSize.Width < 0 || this.imageSize.Height < 0)
+                if (value.Width < 0 || value.Height < 0)
                     throw new ArgumentOutOfRangeException("Width and Height must be at least 0.");
 
                 // The cached size and the menu's size are updated together; an equal value returns

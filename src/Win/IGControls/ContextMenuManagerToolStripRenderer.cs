@@ -1851,10 +1851,12 @@ namespace Infragistics.Win.IGControls
 
 			UIElementBorderStyle borderStyle = UIElementBorderStyle.Default;
 
-			// appData starts out empty here, so the checks that follow always see unset flags. The
-			// back color falls back to the menu background, and the image, separator and fore
-			// colors use the defaults.
-			AppearanceData appData = default(AppearanceData);
+			// The owner's handlers supply the item's appearance and border style. The back color
+			// falls back to the menu background, and the image, separator and fore colors to the
+			// defaults, where the handlers leave them unset.
+			DrawItemState state = ( isSelected ? DrawItemState.Selected : DrawItemState.None ) | ( info.Enabled ? DrawItemState.None : DrawItemState.Disabled );
+			AppearanceData appData = this.contextMenuManager.FireResolveOwnerStyledMenuItemAppearanceEvent(
+				new DrawItemEventArgs( e.Graphics, SystemInformation.MenuFont, itemRect, ContextMenuManager.GetItemIndex( e.Item ), state ), info.ContextMenuItem.View, ref borderStyle );
 			if ( appData.HasPropertyBeenSet( AppearancePropFlags.BackColor ) == false )
 				appData.BackColor = this.MSColors.MenuDroppedBackColor;
 
