@@ -77,5 +77,119 @@ namespace Tests.Win.IGControls
 			manager.RemoveFromControlIfNeeded( this.button );
 			Assert.Null( this.button.ContextMenu );
 		}
+
+		[Fact]
+		public void SettingsAreValidatedAndResolvedFromTheStyle()
+		{
+			ContextMenuManager manager = new ContextMenuManager();
+			Assert.Throws<ArgumentOutOfRangeException>( () => manager.ImageSize = new Size( -1, 16 ) );
+			manager.ImageSize = new Size( 24, 24 );
+			Assert.Equal( new Size( 24, 24 ), manager.ContextMenu.ImageSize );
+
+			manager.Style = MenuStyle.Office2007;
+			Assert.Equal( DefaultableBoolean.False, manager.HighlightDisableItemsResolved );
+			manager.Style = MenuStyle.Office2003;
+			Assert.Equal( DefaultableBoolean.True, manager.HighlightDisableItemsResolved );
+			manager.HighlightDisableItems = DefaultableBoolean.False;
+			Assert.Equal( DefaultableBoolean.False, manager.HighlightDisableItemsResolved );
+
+			Assert.Throws<InvalidEnumArgumentException>( () => manager.RightToLeft = (RightToLeft)7 );
+			manager.RightToLeft = RightToLeft.Yes;
+			Assert.True( manager.IsRightToLeft );
+		}
+
+		[Fact]
+		public void DrawnStylePaintsThroughTheRendererWithTheManagersStyle()
+		{
+			ContextMenuManager manager = new ContextMenuManager { Style = MenuStyle.Standard };
+			manager.MenuItems.Add( "Open", null );
+			manager.ApplyToControl( this.button );
+
+			ContextMenuStrip dropDown = this.RightClick( manager );
+			Assert.Equal( MenuStyle.Standard, ( (ContextMenuManagerToolStripRenderer)dropDown.Renderer ).Style );
+			using ( Bitmap bitmap = Paint( dropDown ) )
+				Assert.Equal( SystemColors.Control.ToArgb(), bitmap.GetPixel( dropDown.Width / 2, dropDown.Height - 3 ).ToArgb() );
+			dropDown.Close();
+
+			// System shows the platform's menu, which is modal here; it is closed from outside.
+			manager.Style = MenuStyle.System;
+			bool collapsed = false;
+			manager.Collapse += delegate { collapsed = true; };
+			new System.Threading.Timer( delegate
+			{
+				this.button.BeginInvoke( (MethodInvoker)delegate
+				{
+					typeof( ContextMenu ).GetMethod( "Hide", BindingFlags.NonPublic | BindingFlags.Instance ).Invoke( manager.ContextMenu, null );
+				} );
+			}, null, 300, System.Threading.Timeout.Infinite );
+			this.RightClick( manager );
+			Assert.True( collapsed );
+			Assert.False( manager.ContextMenu.dropDown.Visible );
+			Assert.Equal( 1, manager.ContextMenu.MenuItems.Count );
+		}
+
+		[Fact]
+		public void OwnerStyledColoursComeFromTheHandlers()
+		{
+			ContextMenuManager manager = new ContextMenuManager { Style = MenuStyle.OwnerStyled };
+			manager.MenuItems.Add( "Open", null );
+			manager.MenuItems.Add( "Close", null );
+			manager.ResolveOwnerStyledMenuAppearance += delegate( object sender, IGMenuResolveAppearanceEventArgs e )
+			{
+				AppearanceData appearance = e.Appearance;
+				if ( !appearance.HasPropertyBeenSet( AppearancePropFlags.BackColor ) )
+					appearance.BackColor = Color.Lime;
+				e.Appearance = appearance;
+			};
+			manager.ResolveOwnerStyledMenuItemAppearance += delegate( object sender, IGMenuItemResolveAppearanceEventArgs e )
+			{
+				AppearanceData appearance = e.Appearance;
+				if ( e.Index == 0 )
+					appearance.BackColor = Color.Yellow;
+				e.Appearance = appearance;
+			};
+			manager.ApplyToControl( this.button );
+
+			ContextMenuStrip dropDown = this.RightClick( manager );
+			using ( Bitmap bitmap = Paint( dropDown ) )
+			{
+				Rectangle first = dropDown.Items[ 0 ].Bounds;
+				Rectangle second = dropDown.Items[ 1 ].Bounds;
+				Assert.Equal( Color.Yellow.ToArgb(), bitmap.GetPixel( first.Right - 8, first.Top + first.Height / 2 ).ToArgb() );
+				Assert.Equal( Color.Lime.ToArgb(), bitmap.GetPixel( second.Right - 8, second.Top + second.Height / 2 ).ToArgb() );
+			}
+			dropDown.Close();
+		}
+
+		[Fact]
+		public void ShortcutsImagesAndDisplayStylesReachTheShownItems()
+		{
+			Assert.Equal( Keys.A | Keys.Shift | Keys.Control, ContextMenuManager.GetShortcutKeys( Shortcut.CtrlShiftA ) );
+			Assert.Equal( Keys.D1 | Keys.Alt, ContextMenuManager.GetShortcutKeys( Shortcut.Alt1 ) );
+			Assert.Equal( Keys.Delete | Keys.Shift, ContextMenuManager.GetShortcutKeys( Shortcut.ShiftDel ) );
+			Assert.Equal( MenuStyle.WindowsVistaToolbar, ContextMenuManager.DisplayStyleToMenuStyle( EmbeddableElementDisplayStyle.WindowsVista ) );
+			Assert.Equal( MenuStyle.System, ContextMenuManager.DisplayStyleToMenuStyle( EmbeddableElementDisplayStyle.Default ) );
+
+			ContextMenuManager manager = new ContextMenuManager { ShowShortcuts = true, ImageList = new ImageList() };
+			manager.ImageList.Images.Add( new Bitmap( 16, 16 ) );
+			ContextMenuItem bold = manager.MenuItems.Add( "Bold", null );
+			bold.Shortcut = Shortcut.CtrlB;
+			bold.ImageIndex = 0;
+			ContextMenuItem plain = manager.MenuItems.Add( "Plain", null );
+			plain.ImageIndex = 1;
+			manager.ApplyToControl( this.button );
+			Assert.True( ContextMenuManager.HasWindowsFormsContextMenu( this.button ) );
+			Assert.False( ContextMenuManager.HasWindowsFormsMainMenu( this.form ) );
+			Assert.False( ContextMenuManager.IsWindowsFormsToolBar( this.button ) );
+
+			ContextMenuStrip dropDown = this.RightClick( manager );
+			Assert.Equal( Keys.Control | Keys.B, ( (ToolStripMenuItem)dropDown.Items[ 0 ] ).ShortcutKeys );
+			Assert.Equal( "Ctrl+B", ContextMenuManager.GetShortcutKeyDisplayString( dropDown.Items[ 0 ] ) );
+			Assert.Equal( string.Empty, ContextMenuManager.GetShortcutKeyDisplayString( dropDown.Items[ 1 ] ) );
+			Assert.NotNull( manager.GetImage( dropDown.Items[ 0 ] ) );
+			Assert.Null( manager.GetImage( dropDown.Items[ 1 ] ) );
+			Assert.Equal( 1, ContextMenuManager.GetItemIndex( dropDown.Items[ 1 ] ) );
+			dropDown.Close();
+		}
 	}
 }
