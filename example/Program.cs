@@ -3,6 +3,7 @@ using System.Drawing;
 using System.Windows.Forms;
 using Infragistics.Win;
 using Infragistics.Win.IGControls;
+using Infragistics.Win.UltraWinScrollBar;
 
 namespace Example
 {
@@ -41,6 +42,13 @@ namespace Example
 			colour.MenuItems.Add( "Blue", delegate { target.ForeColor = Color.Blue; } );
 			menu.ApplyToControl( target );
 			this.Controls.Add( target );
+
+			// A scroll bar whose right-click menu scrolls it; the label below shows its value.
+			UltraScrollBar scrollBar = new UltraScrollBar { Location = new Point( 10, 60 ), Size = new Size( 17, 200 ), Maximum = 109 };
+			Label value = new Label { Location = new Point( 40, 60 ), AutoSize = true, Text = "Value: 0" };
+			scrollBar.ValueChanged += delegate { value.Text = "Value: " + scrollBar.Value; };
+			this.Controls.Add( scrollBar );
+			this.Controls.Add( value );
 		}
 
 		[STAThread]

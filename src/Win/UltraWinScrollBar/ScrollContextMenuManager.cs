@@ -37,16 +37,16 @@ namespace Infragistics.Win.UltraWinScrollBar
 			this.scrollBar = scrollBar;
 
 			// initialize the underlying popupmenu
-			this.scrollHereMenuItem   = this.MenuItems.Add(Shared.DrawUtility.GetString("ScrollContextMenuScrollHere"), new EventHandler(OnScrollHere));
+			this.scrollHereMenuItem   = this.MenuItems.Add(Shared.ResourceStrings.GetString("ScrollContextMenuScrollHere"), new EventHandler(OnScrollHere));
 			this.MenuItems.AddSeparator();
-			this.topLeftEdgeMenuItem  = this.MenuItems.Add(Shared.DrawUtility.GetString("ScrollContextMenuTop"),  new EventHandler(OnTopLeftEdge));
-			this.bottomRightEdgeMenuItem = this.MenuItems.Add(Shared.DrawUtility.GetString("ScrollContextMenuBottom"), new EventHandler(OnBottomRightEdge));
+			this.topLeftEdgeMenuItem  = this.MenuItems.Add(Shared.ResourceStrings.GetString("ScrollContextMenuTop"),  new EventHandler(OnTopLeftEdge));
+			this.bottomRightEdgeMenuItem = this.MenuItems.Add(Shared.ResourceStrings.GetString("ScrollContextMenuBottom"), new EventHandler(OnBottomRightEdge));
 			this.MenuItems.AddSeparator();
-			this.pageUpLeftMenuItem    = this.MenuItems.Add(Shared.DrawUtility.GetString("ScrollContextMenuPageUp"), new EventHandler(OnPageUpLeft));
-			this.pageDownRightMenuItem = this.MenuItems.Add(Shared.DrawUtility.GetString("ScrollContextMenuPageDown"), new EventHandler(OnPageDownRight));
+			this.pageUpLeftMenuItem    = this.MenuItems.Add(Shared.ResourceStrings.GetString("ScrollContextMenuPageUp"), new EventHandler(OnPageUpLeft));
+			this.pageDownRightMenuItem = this.MenuItems.Add(Shared.ResourceStrings.GetString("ScrollContextMenuPageDown"), new EventHandler(OnPageDownRight));
 			this.MenuItems.AddSeparator();
-			this.scrollUpLeftMenuItem   = this.MenuItems.Add(Shared.DrawUtility.GetString("ScrollContextMenuScrollUp"), new EventHandler(OnScrollUpLeft));
-			this.scrollDownRightMenuItem = this.MenuItems.Add(Shared.DrawUtility.GetString("ScrollContextMenuScrollDown"), new EventHandler(OnScrollDownRight));
+			this.scrollUpLeftMenuItem   = this.MenuItems.Add(Shared.ResourceStrings.GetString("ScrollContextMenuScrollUp"), new EventHandler(OnScrollUpLeft));
+			this.scrollDownRightMenuItem = this.MenuItems.Add(Shared.ResourceStrings.GetString("ScrollContextMenuScrollDown"), new EventHandler(OnScrollDownRight));
 
 			this.Popup += new EventHandler(ScrollContextMenuManager_Popup);
 		}
@@ -92,12 +92,12 @@ namespace Infragistics.Win.UltraWinScrollBar
 				// Item texts are reassigned on every popup because the bar's orientation can
 				// change after construction; the constructor's vertical wording is only the
 				// initial state.
-				this.topLeftEdgeMenuItem.Text = isVertical ? Shared.DrawUtility.GetString("ScrollContextMenuTop") : Shared.DrawUtility.GetString("ScrollContextMenuLeftEdge");
-				this.bottomRightEdgeMenuItem.Text = isVertical ? Shared.DrawUtility.GetString("ScrollContextMenuBottom") : Shared.DrawUtility.GetString( "ScrollContextMenuRightEdge");
-				this.pageUpLeftMenuItem.Text = isVertical ? Shared.DrawUtility.GetString("ScrollContextMenuPageUp") : Shared.DrawUtility.GetString("ScrollContextMenuPageLeft");
-				this.pageDownRightMenuItem.Text = isVertical ? Shared.DrawUtility.GetString("ScrollContextMenuPageDown") : Shared.DrawUtility.GetString("ScrollContextMenuPageRight");
-				this.scrollUpLeftMenuItem.Text = isVertical ? Shared.DrawUtility.GetString("ScrollContextMenuScrollUp") : Shared.DrawUtility.GetString("ScrollContextMenuScrollLeft");
-				this.scrollDownRightMenuItem.Text = isVertical ? Shared.DrawUtility.GetString("ScrollContextMenuScrollDown") : Shared.DrawUtility.GetString("ScrollContextMenuScrollRight");
+				this.topLeftEdgeMenuItem.Text = isVertical ? Shared.ResourceStrings.GetString("ScrollContextMenuTop") : Shared.ResourceStrings.GetString("ScrollContextMenuLeftEdge");
+				this.bottomRightEdgeMenuItem.Text = isVertical ? Shared.ResourceStrings.GetString("ScrollContextMenuBottom") : Shared.ResourceStrings.GetString( "ScrollContextMenuRightEdge");
+				this.pageUpLeftMenuItem.Text = isVertical ? Shared.ResourceStrings.GetString("ScrollContextMenuPageUp") : Shared.ResourceStrings.GetString("ScrollContextMenuPageLeft");
+				this.pageDownRightMenuItem.Text = isVertical ? Shared.ResourceStrings.GetString("ScrollContextMenuPageDown") : Shared.ResourceStrings.GetString("ScrollContextMenuPageRight");
+				this.scrollUpLeftMenuItem.Text = isVertical ? Shared.ResourceStrings.GetString("ScrollContextMenuScrollUp") : Shared.ResourceStrings.GetString("ScrollContextMenuScrollLeft");
+				this.scrollDownRightMenuItem.Text = isVertical ? Shared.ResourceStrings.GetString("ScrollContextMenuScrollDown") : Shared.ResourceStrings.GetString("ScrollContextMenuScrollRight");
 			}
 		}
 
@@ -106,7 +106,7 @@ namespace Infragistics.Win.UltraWinScrollBar
 			// The flag is set before base disposal so IsDisposed already reports true while
 			// disposal is still running.
 			this.isDisposed = true;
-			base.Dispose();
+			base.OnDispose();
 		}
 
         public bool IsDisposed

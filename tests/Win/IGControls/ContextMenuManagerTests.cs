@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.ComponentModel;
 using System.Drawing;
-using System.Reflection;
 using System.Windows.Forms;
 using Infragistics.Win;
 using Infragistics.Win.IGControls;
@@ -111,18 +110,11 @@ namespace Tests.Win.IGControls
 				Assert.Equal( SystemColors.Control.ToArgb(), bitmap.GetPixel( dropDown.Width / 2, dropDown.Height - 3 ).ToArgb() );
 			dropDown.Close();
 
-			// System shows the platform's menu, which is modal here; it is closed from outside.
+			// System shows the platform's menu.
 			manager.Style = MenuStyle.System;
 			bool collapsed = false;
 			manager.Collapse += delegate { collapsed = true; };
-			new System.Threading.Timer( delegate
-			{
-				this.button.BeginInvoke( (MethodInvoker)delegate
-				{
-					typeof( ContextMenu ).GetMethod( "Hide", BindingFlags.NonPublic | BindingFlags.Instance ).Invoke( manager.ContextMenu, null );
-				} );
-			}, null, 300, System.Threading.Timeout.Infinite );
-			this.RightClick( manager );
+			NativeMenu.ShowAndClose( this.button, new Point( 5, 5 ) );
 			Assert.True( collapsed );
 			Assert.False( manager.ContextMenu.dropDown.Visible );
 			Assert.Equal( 1, manager.ContextMenu.MenuItems.Count );
