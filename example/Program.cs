@@ -2,6 +2,7 @@ using System;
 using System.Drawing;
 using System.Windows.Forms;
 using Infragistics.Win;
+using Infragistics.Win.FormattedLinkLabel;
 using Infragistics.Win.IGControls;
 using Infragistics.Win.UltraWinScrollBar;
 
@@ -49,6 +50,12 @@ namespace Example
 			scrollBar.ValueChanged += delegate { value.Text = "Value: " + scrollBar.Value; };
 			this.Controls.Add( scrollBar );
 			this.Controls.Add( value );
+
+			// A text area edited through a FormattedLinkEditor; its right-click menu edits the text.
+			TextBox text = new TextBox { Multiline = true, Location = new Point( 40, 100 ), Size = new Size( 270, 150 ), Text = "Select some text and right-click it." };
+			this.Controls.Add( text );
+			new FormattedLinkEditor( text ).ContextMenuItems = FormattedTextMenuItems.Cut | FormattedTextMenuItems.Copy | FormattedTextMenuItems.Paste
+				| FormattedTextMenuItems.Delete | FormattedTextMenuItems.SelectAll | FormattedTextMenuItems.Undo | FormattedTextMenuItems.Redo;
 		}
 
 		[STAThread]

@@ -393,7 +393,7 @@ namespace Infragistics.Win.FormattedLinkLabel
 							// "FormattedTextEditor_EditContextMenu_LineAlignment_Left". A missing
 							// or empty resource string leaves that item, and its submenu, out of
 							// the menu.
-							string text = Infragistics.Shared.ResourceManagerUtils.GetString( resName );
+							string text = Infragistics.Shared.ResourceStrings.GetString( resName );
 
 							if ( null != text && text.Length > 0 )
 							{
