@@ -4,6 +4,7 @@ using System.Windows.Forms;
 using Infragistics.Win;
 using Infragistics.Win.FormattedLinkLabel;
 using Infragistics.Win.IGControls;
+using Infragistics.Win.UltraWinDock;
 using Infragistics.Win.UltraWinScrollBar;
 
 namespace Example
@@ -56,6 +57,18 @@ namespace Example
 			this.Controls.Add( text );
 			new FormattedLinkEditor( text ).ContextMenuItems = FormattedTextMenuItems.Cut | FormattedTextMenuItems.Copy | FormattedTextMenuItems.Paste
 				| FormattedTextMenuItems.Delete | FormattedTextMenuItems.SelectAll | FormattedTextMenuItems.Undo | FormattedTextMenuItems.Redo;
+
+			// The dock manager's licence check refuses: this library has no licence key.
+			Label licence = new Label { Location = new Point( 10, 270 ), Size = new Size( 300, 60 ) };
+			try
+			{
+				new UltraDockManager();
+			}
+			catch ( System.ComponentModel.LicenseException e )
+			{
+				licence.Text = "UltraDockManager: " + e.Message;
+			}
+			this.Controls.Add( licence );
 		}
 
 		[STAThread]

@@ -51,6 +51,9 @@ namespace Infragistics.Win
 	public class Office2007ColorTable : MicrosoftColorTable
 	{
 		public static Office2007ColorTable Colors { get; } = new Office2007ColorTable();
+
+		// The colour scheme never changes here, so this is never raised.
+		public static event EventHandler ColorSchemeChanged { add { } remove { } }
 	}
 
 	/// <summary>Stand-in: Office 2010 colours.</summary>

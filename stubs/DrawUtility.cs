@@ -56,6 +56,19 @@ namespace Infragistics.Win
 			return new Region( rect );
 		}
 
+		// The enum has no three-dimensional styles for flat mode to flatten.
+		public static UIElementBorderStyle AdjustBorderStyle( UIElementBorderStyle style, bool flatMode )
+		{
+			return style;
+		}
+
+		// A one-pixel border on each side, none for None and Default.
+		public static Margins CalculateBorderWidths( UIElementBorderStyle style )
+		{
+			int width = style == UIElementBorderStyle.None || style == UIElementBorderStyle.Default ? 0 : 1;
+			return new Margins { Left = width, Top = width, Right = width, Bottom = width };
+		}
+
 		// AppearanceData holds no background image here, so there is nothing to draw.
 		public static void DrawImageBackground( Graphics g, ref AppearanceData appData, AlphaBlendMode mode, Rectangle rect, object region, Rectangle clip, object owner )
 		{

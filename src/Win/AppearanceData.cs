@@ -12,11 +12,14 @@ namespace Infragistics.Win
 
 		private AppearancePropFlags setProperties;
 		private Color backColor;
+		private Color backColor2;
 		private Color borderColor;
 		private Color borderColor3DBase;
 		private Color foreColor;
 		private Color foreColorDisabled;
 		private object image;
+		private HAlign imageHAlign;
+		private VAlign imageVAlign;
 
 		#endregion //Private Members
 
@@ -29,6 +32,15 @@ namespace Infragistics.Win
 		{
 			get { return this.backColor; }
 			set { this.backColor = value; this.setProperties |= AppearancePropFlags.BackColor; }
+		}
+
+		/// <summary>
+		/// The second back colour of a gradient.
+		/// </summary>
+		public Color BackColor2
+		{
+			get { return this.backColor2; }
+			set { this.backColor2 = value; this.setProperties |= AppearancePropFlags.BackColor2; }
 		}
 
 		/// <summary>
@@ -77,6 +89,24 @@ namespace Infragistics.Win
 		}
 
 		/// <summary>
+		/// The horizontal alignment of the image; Default when not set.
+		/// </summary>
+		public HAlign ImageHAlign
+		{
+			get { return this.imageHAlign; }
+			set { this.imageHAlign = value; }
+		}
+
+		/// <summary>
+		/// The vertical alignment of the image; Default when not set.
+		/// </summary>
+		public VAlign ImageVAlign
+		{
+			get { return this.imageVAlign; }
+			set { this.imageVAlign = value; }
+		}
+
+		/// <summary>
 		/// The transparency of the border.
 		/// </summary>
 		public Alpha BorderAlpha { get; set; }
@@ -118,6 +148,25 @@ namespace Infragistics.Win
 			}
 
 			return null;
+		}
+
+		/// <summary>
+		/// Returns the content alignment of a horizontal and a vertical alignment; Default counts as
+		/// Left and Top.
+		/// </summary>
+		/// <param name="h">The horizontal alignment.</param>
+		/// <param name="v">The vertical alignment.</param>
+		public static ContentAlignment ContentAlignmentFromHVAlign( HAlign h, VAlign v )
+		{
+			switch ( v )
+			{
+				case VAlign.Middle:
+					return h == HAlign.Center ? ContentAlignment.MiddleCenter : h == HAlign.Right ? ContentAlignment.MiddleRight : ContentAlignment.MiddleLeft;
+				case VAlign.Bottom:
+					return h == HAlign.Center ? ContentAlignment.BottomCenter : h == HAlign.Right ? ContentAlignment.BottomRight : ContentAlignment.BottomLeft;
+				default:
+					return h == HAlign.Center ? ContentAlignment.TopCenter : h == HAlign.Right ? ContentAlignment.TopRight : ContentAlignment.TopLeft;
+			}
 		}
 
 		#endregion //Methods

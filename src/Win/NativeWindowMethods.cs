@@ -1,4 +1,5 @@
 using System;
+using System.Drawing;
 using System.Runtime.InteropServices;
 using System.Windows.Forms;
 
@@ -96,6 +97,19 @@ namespace Infragistics.Win
 		}
 
 		#endregion //TryGetSystemMetricsForDpiApi
+
+		#region FillReversibleFrame
+
+		/// <summary>
+		/// Inverts the rectangle, given in the control's client coordinates, on the screen; a second
+		/// call restores it.
+		/// </summary>
+		internal static void FillReversibleFrame( Rectangle rect, Control control )
+		{
+			ControlPaint.FillReversibleRectangle( control.RectangleToScreen( rect ), Color.Black );
+		}
+
+		#endregion //FillReversibleFrame
 
 		#region Native Methods
 

@@ -2116,7 +2116,7 @@ namespace Infragistics.Win.UltraWinDock
 				// A pane with no parent gets its own sliding header role; otherwise the parent's
 				// child role is used.
 				if ( this.Parent == null )
-					return StyleUtils.GetRole(this, StyleUtils.Role.SlidingGroupHeader);
+					return StyleUtils.GetRole(this.manager, StyleUtils.Role.SlidingGroupHeader);
 
 				return this.Parent.UIRoleChildSlidingGroupHeader;
 			}

@@ -771,7 +771,7 @@ namespace Infragistics.Win.UltraWinDock
             {
                 // The listener is removed before the reset so that resetting the holder during
                 // disposal raises no notification on this object.
-                this.tabAreaAppearanceHolder.SubObjectPropChanged -= new Infragistics.Shared.PropChangeEventHandler(this.SubObjectPropChangeHandler);
+                this.tabAreaAppearanceHolder.SubObjectPropChanged -= this.SubObjectPropChangeHandler;
                 this.tabAreaAppearanceHolder.Reset();
                 this.tabAreaAppearanceHolder = null;
             }
@@ -827,7 +827,7 @@ namespace Infragistics.Win.UltraWinDock
 			// holder's listener is attached again here. Without it, later changes to a
 			// deserialized tab area appearance would never raise a TabAreaAppearance notification.
 			if (this.tabAreaAppearanceHolder != null)
-				this.tabAreaAppearanceHolder.SubObjectPropChanged += new Infragistics.Shared.PropChangeEventHandler(this.SubObjectPropChangeHandler);
+				this.tabAreaAppearanceHolder.SubObjectPropChanged += this.SubObjectPropChangeHandler;
 
 			this.OnDeserialization( sender );
 		}

@@ -158,7 +158,7 @@ namespace Infragistics.Win.UltraWinDock
                 {
                     verticalText = pane.HasVerticalSlidingGroupButton;
                     captionLocation = verticalText ?
-                        Location.OnLeft : Location.OnTop;
+                        Location.Left : Location.Top;
                 }
                 else
                 {
@@ -211,7 +211,7 @@ namespace Infragistics.Win.UltraWinDock
                 // gives a caption of (0,0,200,20) and a control area of (0,20,200,280).
                 switch ( captionLocation )
                 {
-                    case Location.OnBottom:
+                    case Location.Bottom:
                     {
                         captionPoint = new Point( workRect.X,
                             workRect.Bottom - captionSizeFromMetrics.Height );
@@ -224,7 +224,7 @@ namespace Infragistics.Win.UltraWinDock
                             workRect.Height - captionSizeFromMetrics.Height;
                         break;
                     }
-                    case Location.OnLeft:
+                    case Location.Left:
                     {
                         captionPoint = workRect.Location;
                         captionSizeFromMetrics.Height = workRect.Height;
@@ -234,7 +234,7 @@ namespace Infragistics.Win.UltraWinDock
                         workRect.X = workRect.X + captionSizeFromMetrics.Width;
                         break;
                     }
-                    case Location.OnRight:
+                    case Location.Right:
                     {
                         captionPoint = new Point( workRect.Right -
                             captionSizeFromMetrics.Width, workRect.Y );
@@ -245,7 +245,7 @@ namespace Infragistics.Win.UltraWinDock
                             workRect.Width - captionSizeFromMetrics.Width;
                         break;
                     }
-                    case Location.OnTop:
+                    case Location.Top:
                     default:
                     {
                         captionPoint = workRect.Location;

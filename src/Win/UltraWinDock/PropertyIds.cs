@@ -469,5 +469,15 @@ namespace Infragistics.Win.UltraWinDock
 		/// The WindowStyle property.
 		/// </summary>
 		WindowStyle,
+
+		/// <summary>
+		/// The ShowPinButton property.
+		/// </summary>
+		ShowPinButton,
+
+		/// <summary>
+		/// The ShowDisabledButtons property.
+		/// </summary>
+		ShowDisabledButtons,
 	}
 }

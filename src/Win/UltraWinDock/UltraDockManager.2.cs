@@ -577,7 +577,7 @@ namespace Infragistics.Win.UltraWinDock
 					StyleUtils.GetRoleBorderStyle( this, StyleUtils.Role.DockMgrSplitter ),
 					this.borderStyleSplitterBars,
 					UIElementBorderStyle.Default,
-					UltraDockManager.BorderStyleSplitterDefault );
+					UltraDockManager.BorderStyleSplitterBarsDefault );
 
 				// As with the unpinned tab area, the resolved style is adjusted for flat mode
 				// after resolution.

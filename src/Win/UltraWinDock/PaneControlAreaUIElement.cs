@@ -1,0 +1,187 @@
+using System;
+using System.Collections.Generic;
+using System.Drawing;
+
+namespace Infragistics.Win.UltraWinDock
+{
+	/// <summary>
+	/// The contents of a pane: the window of a control pane, or the children of a group pane laid
+	/// out as splits with splitter bars between them, as a tab group or as a sliding group.
+	/// </summary>
+	public class PaneControlAreaUIElement : UIElement
+	{
+		#region Constructor
+
+		/// <summary>
+		/// Creates the contents element.
+		/// </summary>
+		public PaneControlAreaUIElement( UIElement parent ) : base( parent )
+		{
+		}
+
+		#endregion //Constructor
+
+		#region Methods
+
+		/// <summary>
+		/// Lays out the contents of the pane.
+		/// </summary>
+		protected override void PositionChildElements()
+		{
+			Dictionary<DockablePaneBase, PaneUIElement> oldElements = new Dictionary<DockablePaneBase, PaneUIElement>();
+			foreach ( UIElement element in this.ChildElements )
+			{
+				PaneUIElement paneElement = element as PaneUIElement;
+				if ( paneElement != null && paneElement.Pane != null )
+					oldElements[ paneElement.Pane ] = paneElement;
+			}
+
+			this.ChildElements.Clear();
+
+			PaneUIElement parent = this.Parent as PaneUIElement;
+			DockablePaneBase pane = parent == null ? null : parent.Pane;
+
+			if ( pane is DockableControlPane )
+			{
+				DockableWindow window = pane.Manager.GetDockableWindow( (DockableControlPane)pane );
+
+				if ( window != null && this.Control != null )
+					window.PlaceIn( this.Control, this.Rect );
+
+				return;
+			}
+
+			DockableGroupPane group = pane as DockableGroupPane;
+
+			if ( group == null )
+				return;
+
+			List<DockablePaneBase> visible = new List<DockablePaneBase>();
+			foreach ( DockablePaneBase child in group.Panes )
+			{
+				if ( child.IsVisibleInDockArea && ( !( child is DockableGroupPane ) || ( (DockableGroupPane)child ).HasVisibleControlPane ) )
+					visible.Add( child );
+				else
+					child.HideControls();
+			}
+
+			if ( visible.Count == 0 )
+				return;
+
+			Rectangle rect = this.Rect;
+
+			switch ( group.ChildPaneStyle )
+			{
+				case ChildPaneStyle.TabGroup:
+				case ChildPaneStyle.SlidingGroup:
+					this.PositionSelectedChild( group, visible, rect, oldElements );
+					break;
+				default:
+					this.PositionSplitChildren( group, visible, rect, oldElements );
+					break;
+			}
+		}
+
+		// Children side by side (vertical split) or stacked (horizontal split), in proportion to their
+		// sizes, with a splitter bar between each two; a maximized child takes the whole area.
+		private void PositionSplitChildren( DockableGroupPane group, List<DockablePaneBase> visible, Rectangle rect, Dictionary<DockablePaneBase, PaneUIElement> oldElements )
+		{
+			DockablePaneBase maximized = group.MaximizedChild;
+			if ( maximized != null )
+			{
+				foreach ( DockablePaneBase child in visible )
+				{
+					if ( child != maximized )
+						child.HideControls();
+				}
+
+				this.AddPaneElement( maximized, rect, oldElements );
+				return;
+			}
+
+			bool horizontal = group.ChildPaneStyle == ChildPaneStyle.VerticalSplit;
+			int splitter = group.Manager.SplitterBarWidth;
+			int available = Math.Max( 0, ( horizontal ? rect.Width : rect.Height ) - splitter * ( visible.Count - 1 ) );
+
+			int total = 0;
+			foreach ( DockablePaneBase child in visible )
+				total += Math.Max( 1, horizontal ? child.Size.Width : child.Size.Height );
+
+			int offset = horizontal ? rect.X : rect.Y;
+			for ( int i = 0; i < visible.Count; i++ )
+			{
+				DockablePaneBase child = visible[ i ];
+				int extent = i == visible.Count - 1
+					? ( horizontal ? rect.Right : rect.Bottom ) - offset
+					: (int)( (long)available * Math.Max( 1, horizontal ? child.Size.Width : child.Size.Height ) / total );
+
+				Rectangle childRect = horizontal
+					? new Rectangle( offset, rect.Y, extent, rect.Height )
+					: new Rectangle( rect.X, offset, rect.Width, extent );
+
+				this.AddPaneElement( child, childRect, oldElements );
+				offset += extent;
+
+				if ( i < visible.Count - 1 )
+				{
+					PaneSplitterUIElement splitterElement = new PaneSplitterUIElement( this, horizontal, child, visible[ i + 1 ] );
+					splitterElement.Rect = horizontal
+						? new Rectangle( offset, rect.Y, splitter, rect.Height )
+						: new Rectangle( rect.X, offset, rect.Width, splitter );
+					this.ChildElements.Add( splitterElement );
+					offset += splitter;
+				}
+			}
+		}
+
+		// The selected child takes the area; in a sliding group every child keeps its header.
+		private void PositionSelectedChild( DockableGroupPane group, List<DockablePaneBase> visible, Rectangle rect, Dictionary<DockablePaneBase, PaneUIElement> oldElements )
+		{
+			DockablePaneBase selected = group.SelectedTabPane ?? visible[ 0 ];
+			bool sliding = group.ChildPaneStyle == ChildPaneStyle.SlidingGroup;
+			int header = 0;
+
+			if ( sliding )
+			{
+				foreach ( DockablePaneBase child in visible )
+					header += child.HasVerticalSlidingGroupButton ? child.Metrics.SlidingGroupSize.Width : child.Metrics.SlidingGroupSize.Height;
+			}
+
+			int offset = rect.Y;
+			foreach ( DockablePaneBase child in visible )
+			{
+				if ( child == selected )
+				{
+					int height = rect.Height - header + ( sliding ? child.Metrics.SlidingGroupSize.Height : 0 );
+					this.AddPaneElement( child, new Rectangle( rect.X, offset, rect.Width, Math.Max( 0, height ) ), oldElements );
+					offset += height;
+				}
+				else
+				{
+					child.HideControls();
+
+					if ( sliding )
+					{
+						int height = child.Metrics.SlidingGroupSize.Height;
+						this.AddPaneElement( child, new Rectangle( rect.X, offset, rect.Width, height ), oldElements );
+						offset += height;
+					}
+				}
+			}
+		}
+
+		private void AddPaneElement( DockablePaneBase pane, Rectangle rect, Dictionary<DockablePaneBase, PaneUIElement> oldElements )
+		{
+			PaneUIElement element;
+			if ( !oldElements.TryGetValue( pane, out element ) )
+				element = new PaneUIElement( this );
+
+			element.Initialize( pane );
+			element.Rect = rect;
+			element.DirtyChildElements( false );
+			this.ChildElements.Add( element );
+		}
+
+		#endregion //Methods
+	}
+}

@@ -1,0 +1,29 @@
+using System.ComponentModel;
+using System.Configuration;
+
+namespace Infragistics.Win.UltraWinDock
+{
+	/// <summary>
+	/// The application settings in which a dock manager saves its layout for a settings key.
+	/// </summary>
+	public class UltraDockManagerApplicationSettings : ApplicationSettingsBase
+	{
+		/// <summary>
+		/// Creates the settings of the owner under the key.
+		/// </summary>
+		public UltraDockManagerApplicationSettings( IComponent owner, string settingsKey ) : base( owner, settingsKey )
+		{
+		}
+
+		/// <summary>
+		/// The saved layout, as SOAP XML.
+		/// </summary>
+		[UserScopedSetting]
+		[DefaultSettingValue( "" )]
+		public string XmlData
+		{
+			get { return (string)this[ "XmlData" ]; }
+			set { this[ "XmlData" ] = value; }
+		}
+	}
+}

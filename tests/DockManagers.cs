@@ -1,0 +1,33 @@
+using System;
+using System.IO;
+using System.Reflection;
+using System.Runtime.Serialization;
+using System.Runtime.Serialization.Formatters.Soap;
+using Infragistics.Win.UltraWinDock;
+
+namespace Tests
+{
+	// The licence check refuses every new UltraDockManager(), so tests begin behind it: a manager
+	// comes from the class's own deserialization constructor, given an empty SerializationInfo.
+	internal static class DockManagers
+	{
+		public static UltraDockManager Create()
+		{
+			SerializationInfo info = new SerializationInfo( typeof( UltraDockManager ), new FormatterConverter() );
+			return (UltraDockManager)Activator.CreateInstance( typeof( UltraDockManager ), BindingFlags.NonPublic | BindingFlags.Instance, null,
+				new object[] { info, new StreamingContext( StreamingContextStates.All ) }, null );
+		}
+
+		// Writes the object as SOAP XML and reads it back through its ISerializable code.
+		public static T RoundTrip<T>( T value )
+		{
+			using ( MemoryStream stream = new MemoryStream() )
+			{
+				SoapFormatter formatter = new SoapFormatter();
+				formatter.Serialize( stream, value );
+				stream.Position = 0;
+				return (T)formatter.Deserialize( stream );
+			}
+		}
+	}
+}
