@@ -70,7 +70,7 @@ namespace Tests.Win.IGControls
 			Assert.Null( open.Owner );
 			Assert.Equal( 1, manager.MenuItems.IndexOf( more ) );
 			manager.MenuItems.Clear();
-			Assert.Equal( 0, manager.ContextMenu.MenuItems.Count );
+			Assert.Empty( manager.ContextMenu.MenuItems );
 			Assert.Null( more.Manager );
 
 			manager.RemoveFromControlIfNeeded( this.button );
@@ -117,7 +117,7 @@ namespace Tests.Win.IGControls
 			NativeMenu.ShowAndClose( this.button, new Point( 5, 5 ) );
 			Assert.True( collapsed );
 			Assert.False( manager.ContextMenu.dropDown.Visible );
-			Assert.Equal( 1, manager.ContextMenu.MenuItems.Count );
+			Assert.Single( manager.ContextMenu.MenuItems );
 		}
 
 		[Fact]
