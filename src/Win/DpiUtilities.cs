@@ -16,6 +16,13 @@ namespace Infragistics.Win
 
 		#endregion //Constants
 
+		#region Private Members
+
+		// Set once the platform is found to lack the query, so painting does not try it again.
+		private static bool awarenessQueryAbsent;
+
+		#endregion //Private Members
+
 		#region DpiAwarenessResolved
 
 		/// <summary>
@@ -26,6 +33,9 @@ namespace Infragistics.Win
 		{
 			get
 			{
+				if ( awarenessQueryAbsent )
+					return InfragisticsDpiAwareness.Unaware;
+
 				try
 				{
 					int awareness;
@@ -34,9 +44,11 @@ namespace Infragistics.Win
 				}
 				catch ( DllNotFoundException )
 				{
+					awarenessQueryAbsent = true;
 				}
 				catch ( EntryPointNotFoundException )
 				{
+					awarenessQueryAbsent = true;
 				}
 
 				return InfragisticsDpiAwareness.Unaware;

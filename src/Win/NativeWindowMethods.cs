@@ -10,6 +10,9 @@ namespace Infragistics.Win
 	/// </summary>
 	internal static class NativeWindowMethods
 	{
+		// Set once the platform is found to lack the per-DPI query, so it is not tried again.
+		private static bool perDpiQueryAbsent;
+
 		#region SystemMetric
 
 		/// <summary>
@@ -79,6 +82,11 @@ namespace Infragistics.Win
 		/// </summary>
 		internal static bool TryGetSystemMetricsForDpiApi( SystemMetric metric, Control control, out int value )
 		{
+			value = 0;
+
+			if ( perDpiQueryAbsent )
+				return false;
+
 			try
 			{
 				uint dpi = (uint)Math.Round( 96 * DpiUtilities.GetControlDpiScalingFactor( control ) );
@@ -87,12 +95,13 @@ namespace Infragistics.Win
 			}
 			catch ( DllNotFoundException )
 			{
+				perDpiQueryAbsent = true;
 			}
 			catch ( EntryPointNotFoundException )
 			{
+				perDpiQueryAbsent = true;
 			}
 
-			value = 0;
 			return false;
 		}
 

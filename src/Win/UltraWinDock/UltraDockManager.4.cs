@@ -973,11 +973,15 @@ namespace Infragistics.Win.UltraWinDock
 		}
 
 		/// <summary>
-		/// Shows or hides the control of the pane to match its state.
+		/// Shows the control of a reopened pane that HideControls hid; OnPaneClosed, which follows,
+		/// lays the windows out.
 		/// </summary>
 		internal void UpdateControlPaneVisibility( DockablePaneBase pane )
 		{
-			this.OnLayoutChanged();
+			DockableControlPane controlPane = pane as DockableControlPane;
+
+			if ( controlPane != null && controlPane.Control != null )
+				controlPane.Control.Visible = controlPane.IsVisibleInDockArea || controlPane.IsUnpinned;
 		}
 
 		/// <summary>
