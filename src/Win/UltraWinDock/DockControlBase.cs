@@ -1,3 +1,4 @@
+using System.Collections;
 using System.Drawing;
 using System.Windows.Forms;
 
@@ -116,11 +117,21 @@ namespace Infragistics.Win.UltraWinDock
 		}
 
 		/// <summary>
-		/// Takes the window off its parent and disposes of it.
+		/// Takes the window off its parent and disposes of it; the windows of the panes placed in it
+		/// are taken out first, so that they and the caller's controls stay alive.
 		/// </summary>
 		internal virtual void Release()
 		{
 			this.mainElement.Unhook();
+
+			foreach ( Control child in new ArrayList( this.Controls ) )
+			{
+				if ( child is DockableWindow )
+				{
+					child.Visible = false;
+					this.Controls.Remove( child );
+				}
+			}
 
 			if ( this.Parent != null )
 				this.Parent.Controls.Remove( this );

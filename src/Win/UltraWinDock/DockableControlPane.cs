@@ -208,12 +208,16 @@ namespace Infragistics.Win.UltraWinDock
 		}
 
 		/// <summary>
-		/// Hides the control.
+		/// Hides the control and the window that holds it.
 		/// </summary>
 		protected internal override void HideControls()
 		{
 			if ( this.control != null )
 				this.control.Visible = false;
+
+			DockableWindow window = this.Manager == null ? null : this.Manager.GetDockableWindow( this );
+			if ( window != null )
+				window.Visible = false;
 		}
 
 		/// <summary>

@@ -391,16 +391,14 @@ namespace Infragistics.Win.UltraWinDock
 		}
 
 		/// <summary>
-		/// A child is shown minimized when it is minimized and another visible child is not.
+		/// A child is shown minimized beside another visible child that is maximized, or when it is
+		/// minimized and another visible child is not.
 		/// </summary>
 		internal bool IsPaneMinimized( DockablePaneBase pane )
 		{
-			if ( !pane.Minimized )
-				return false;
-
 			foreach ( DockablePaneBase other in this.Panes )
 			{
-				if ( other != pane && other.IsVisibleInDockArea && !other.Minimized )
+				if ( other != pane && other.IsVisibleInDockArea && !other.Minimized && ( pane.Minimized || other.Maximized ) )
 					return true;
 			}
 

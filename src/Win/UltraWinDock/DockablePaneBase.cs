@@ -3183,6 +3183,9 @@ namespace Infragistics.Win.UltraWinDock
 								if (!(this.Parent == parent && this.Index < newIndex))
 									newIndex++;
 							}
+							// Prior takes the slot before relativePane, one less when moving forward.
+							else if (this.Parent == parent && this.Index < newIndex)
+								newIndex--;
 
 							this.RepositionToGroup(parent, newIndex);
 							break;

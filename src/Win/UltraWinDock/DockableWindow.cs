@@ -63,7 +63,8 @@ namespace Infragistics.Win.UltraWinDock
 		}
 
 		/// <summary>
-		/// Places the window at the rectangle of the control that shows it, and shows it.
+		/// Places the window at the rectangle of the control that shows it, and shows it with the
+		/// pane's control laid out in it.
 		/// </summary>
 		internal void PlaceIn( Control host, System.Drawing.Rectangle bounds )
 		{
@@ -71,7 +72,21 @@ namespace Infragistics.Win.UltraWinDock
 				host.Controls.Add( this );
 
 			this.Bounds = bounds;
+
+			if ( this.pane.Control != null && this.pane.Control.Parent == this )
+				this.pane.Control.Visible = true;
+
 			this.Visible = true;
+			this.PerformLayout();
+		}
+
+		/// <summary>
+		/// The focus entering the pane's control makes the pane the active pane.
+		/// </summary>
+		protected override void OnEnter( System.EventArgs e )
+		{
+			base.OnEnter( e );
+			this.Manager.SetActivePane( this.pane );
 		}
 
 		/// <summary>

@@ -33,6 +33,7 @@ namespace Infragistics.Win.UltraWinDock
 			Point location = pane.FloatingLocation == DockAreaPane.FloatingLocationDefault ? Cursor.Position : pane.FloatingLocation;
 			this.form.Bounds = new Rectangle( location, pane.Size );
 			this.form.Move += delegate { this.pane.FloatingLocation = this.form.Location; };
+			this.form.Resize += delegate { this.pane.InitializeSize( this.form.Size ); };
 			this.form.Show();
 		}
 

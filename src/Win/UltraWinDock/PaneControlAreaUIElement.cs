@@ -45,7 +45,7 @@ namespace Infragistics.Win.UltraWinDock
 			{
 				DockableWindow window = pane.Manager.GetDockableWindow( (DockableControlPane)pane );
 
-				if ( window != null && this.Control != null )
+				if ( window != null && this.Control != null && this.Rect.Width > 0 && this.Rect.Height > 0 )
 					window.PlaceIn( this.Control, this.Rect );
 
 				return;
@@ -82,49 +82,62 @@ namespace Infragistics.Win.UltraWinDock
 			}
 		}
 
-		// Children side by side (vertical split) or stacked (horizontal split), in proportion to their
-		// sizes, with a splitter bar between each two; a maximized child takes the whole area.
+		// Children side by side (vertical split) or stacked (horizontal split), with a splitter bar
+		// between each two. A minimized child, as is every child beside a maximized one, keeps only
+		// its caption; the others share the rest in proportion to their sizes.
 		private void PositionSplitChildren( DockableGroupPane group, List<DockablePaneBase> visible, Rectangle rect, Dictionary<DockablePaneBase, PaneUIElement> oldElements )
 		{
-			DockablePaneBase maximized = group.MaximizedChild;
-			if ( maximized != null )
-			{
-				foreach ( DockablePaneBase child in visible )
-				{
-					if ( child != maximized )
-						child.HideControls();
-				}
-
-				this.AddPaneElement( maximized, rect, oldElements );
-				return;
-			}
-
 			bool horizontal = group.ChildPaneStyle == ChildPaneStyle.VerticalSplit;
 			int splitter = group.Manager.SplitterBarWidth;
-			int available = Math.Max( 0, ( horizontal ? rect.Width : rect.Height ) - splitter * ( visible.Count - 1 ) );
+			int available = ( horizontal ? rect.Width : rect.Height ) - splitter * ( visible.Count - 1 );
 
+			int[] extents = new int[ visible.Count ];
 			int total = 0;
-			foreach ( DockablePaneBase child in visible )
-				total += Math.Max( 1, horizontal ? child.Size.Width : child.Size.Height );
+			int last = -1;
+			for ( int i = 0; i < visible.Count; i++ )
+			{
+				DockablePaneBase child = visible[ i ];
+
+				if ( child.MinimizedResolved )
+				{
+					Margins margins = child.ContentsMargins;
+					extents[ i ] = horizontal ? margins.Left + margins.Right : margins.Top + margins.Bottom;
+					available -= extents[ i ];
+					child.HideControls();
+				}
+				else
+				{
+					extents[ i ] = -1;
+					total += Math.Max( 1, horizontal ? child.Size.Width : child.Size.Height );
+					last = i;
+				}
+			}
+
+			available = Math.Max( 0, available );
+			int remaining = available;
+			for ( int i = 0; i < visible.Count; i++ )
+			{
+				if ( extents[ i ] >= 0 )
+					continue;
+
+				DockablePaneBase child = visible[ i ];
+				extents[ i ] = i == last ? remaining : (int)( (long)available * Math.Max( 1, horizontal ? child.Size.Width : child.Size.Height ) / total );
+				remaining -= extents[ i ];
+			}
 
 			int offset = horizontal ? rect.X : rect.Y;
 			for ( int i = 0; i < visible.Count; i++ )
 			{
-				DockablePaneBase child = visible[ i ];
-				int extent = i == visible.Count - 1
-					? ( horizontal ? rect.Right : rect.Bottom ) - offset
-					: (int)( (long)available * Math.Max( 1, horizontal ? child.Size.Width : child.Size.Height ) / total );
-
 				Rectangle childRect = horizontal
-					? new Rectangle( offset, rect.Y, extent, rect.Height )
-					: new Rectangle( rect.X, offset, rect.Width, extent );
+					? new Rectangle( offset, rect.Y, extents[ i ], rect.Height )
+					: new Rectangle( rect.X, offset, rect.Width, extents[ i ] );
 
-				this.AddPaneElement( child, childRect, oldElements );
-				offset += extent;
+				this.AddPaneElement( visible[ i ], childRect, oldElements );
+				offset += extents[ i ];
 
 				if ( i < visible.Count - 1 )
 				{
-					PaneSplitterUIElement splitterElement = new PaneSplitterUIElement( this, horizontal, child, visible[ i + 1 ] );
+					PaneSplitterUIElement splitterElement = new PaneSplitterUIElement( this, horizontal, visible[ i ], visible[ i + 1 ] );
 					splitterElement.Rect = horizontal
 						? new Rectangle( offset, rect.Y, splitter, rect.Height )
 						: new Rectangle( rect.X, offset, rect.Width, splitter );

@@ -285,6 +285,7 @@ namespace Infragistics.Win.UltraWinDock
 
 		/// <summary>
 		/// A change of the default settings is a change of the manager; every pane is drawn again.
+		/// A pane's own change lays the dock windows out again.
 		/// </summary>
 		protected override void OnSubObjectPropChanged( PropChangeInfo propChange )
 		{
@@ -295,6 +296,8 @@ namespace Infragistics.Win.UltraWinDock
 				this.DirtyTabManagers( Utilities.GetTabChangeType( PropertyIds.Settings, propChange ) );
 				this.DirtyChildElements();
 			}
+			else if ( propChange.Source is DockablePaneBase )
+				this.DirtyChildElements();
 		}
 
 		/// <summary>
@@ -474,6 +477,21 @@ namespace Infragistics.Win.UltraWinDock
 
 				WindowStyle style = this.WindowStyleResolved;
 				return style == WindowStyle.VisualStudio2005 || style == WindowStyle.VisualStudio2008;
+			}
+		}
+
+		/// <summary>Whether the dock windows accept data dropped on them.</summary>
+		[DefaultValue( AllowDropDefault )]
+		public bool AllowDrop
+		{
+			get { return this.allowDrop; }
+			set
+			{
+				if ( this.allowDrop == value )
+					return;
+
+				this.allowDrop = value;
+				this.InitializeAllowDrop( value );
 			}
 		}
 
@@ -700,14 +718,17 @@ namespace Infragistics.Win.UltraWinDock
 		#region Joining panes
 
 		/// <summary>
-		/// Makes the pane and its children the manager's: they take its settings, and their changes
-		/// reach the manager's PropertyChanged.
+		/// Makes the pane and its children the manager's: they take its settings, their changes
+		/// reach the manager's PropertyChanged, and each control pane is in ControlPanes.
 		/// </summary>
 		internal void JoinPane( DockablePaneBase pane )
 		{
 			pane.InitControl( this );
 			pane.SubObjectPropChanged -= this.SubObjectPropChangeHandler;
 			pane.SubObjectPropChanged += this.SubObjectPropChangeHandler;
+
+			if ( pane is DockableControlPane )
+				this.ControlPanes.Add( (DockableControlPane)pane );
 
 			if ( pane is DockableGroupPane )
 			{
@@ -811,12 +832,13 @@ namespace Infragistics.Win.UltraWinDock
 				if ( wasFloating )
 					pane.SetParentFloating( oldParent );
 
-				if ( !size.IsEmpty )
+				if ( !size.IsEmpty && target != previous )
 					pane.InitializeSize( size );
 
 				target.Panes.Insert( index, pane );
 				pane.SetParentDocked( target );
 				this.RemoveEmptyGroups( oldParent );
+				this.RemoveEmptyGroups( previous );
 
 				this.FireEvent( DockManagerEventIds.AfterDockChange, new PaneEventArgs( pane ) );
 				return pane.DockAreaPane;
@@ -881,6 +903,7 @@ namespace Infragistics.Win.UltraWinDock
 					target.Panes.Insert( index, pane );
 					pane.SetParentFloating( target );
 					this.RemoveEmptyGroups( oldParent );
+					this.RemoveEmptyGroups( previous );
 				}
 
 				this.FireEvent( DockManagerEventIds.AfterDockChange, new PaneEventArgs( pane ) );
@@ -945,10 +968,11 @@ namespace Infragistics.Win.UltraWinDock
 			return newArea;
 		}
 
-		// A group left without panes is removed from its parent, and a dock area from the manager.
+		// A group left without panes is removed from its parent, and a dock area from the manager,
+		// unless a pane goes back to it when it docks or floats again.
 		private void RemoveEmptyGroups( DockableGroupPane group )
 		{
-			while ( group != null && group.Panes.Count == 0 )
+			while ( group != null && group.Panes.Count == 0 && !this.IsPreviousParent( group ) )
 			{
 				DockableGroupPane parent = group.Parent;
 
@@ -959,6 +983,18 @@ namespace Infragistics.Win.UltraWinDock
 
 				group = parent;
 			}
+		}
+
+		// True if a control pane goes back to the group when it docks or floats again.
+		private bool IsPreviousParent( DockableGroupPane group )
+		{
+			foreach ( DockableControlPane pane in this.ControlPanes )
+			{
+				if ( pane.ParentDocked == group || pane.ParentFloating == group )
+					return true;
+			}
+
+			return false;
 		}
 
 		/// <summary>
@@ -1262,12 +1298,12 @@ namespace Infragistics.Win.UltraWinDock
 					this.SyncUnpinnedTabArea( (DockedSide)i );
 
 				// Docking areas earlier in DockAreas are nearer their edge: docked controls are laid
-				// out from the last one added, so they are brought to the front in reverse order.
+				// out from the last one added, so they are sent to the back in reverse order.
 				for ( int i = docked.Count - 1; i >= 0; i-- )
 				{
 					Control window = this.GetDockAreaContainer( docked[ i ] );
 					if ( window != null )
-						window.BringToFront();
+						window.SendToBack();
 				}
 
 				foreach ( UnpinnedTabArea area in this.UnpinnedTabAreas )
