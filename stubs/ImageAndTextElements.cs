@@ -483,13 +483,19 @@ namespace Infragistics.Win
 				return;
 			}
 
-			using ( StringFormat format = new StringFormat( StringFormatFlags.DirectionVertical | StringFormatFlags.NoWrap ) )
+			// Turned a quarter clockwise: the rect's top right corner is the text's top left.
+			using ( StringFormat format = new StringFormat( StringFormatFlags.NoWrap ) )
 			using ( SolidBrush brush = new SolidBrush( color ) )
 			{
 				format.LineAlignment = StringAlignment.Center;
 				format.Trimming = StringTrimming.EllipsisCharacter;
 				format.HotkeyPrefix = HotkeyPrefix.Show;
-				g.DrawString( this.text, this.Font, brush, this.Rect, format );
+
+				System.Drawing.Drawing2D.GraphicsState state = g.Save();
+				g.TranslateTransform( this.Rect.Right, this.Rect.Top );
+				g.RotateTransform( 90 );
+				g.DrawString( this.text, this.Font, brush, new RectangleF( 0, 0, this.Rect.Height, this.Rect.Width ), format );
+				g.Restore( state );
 			}
 		}
 	}

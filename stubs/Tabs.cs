@@ -1,7 +1,8 @@
 // Stand-in for the library's tab engine: a tab manager with its list of tabs, a record of what must
 // be recalculated (Dirty, DirtyTabItem, DirtyTabInfo) that a later layout consumes (VerifyLayout),
-// and a selected tab; the tab item interface, the tab row element and the tab enums. Painting is
-// left to the derived managers and is plain.
+// a selected tab and the notifications of its tabs (click, mouse, close button); the tab item
+// interface, the tab row element that lays out, draws and hit-tests the tabs, and the tab enums.
+// Painting is plain.
 using System;
 using System.Collections.Generic;
 using System.Drawing;
@@ -135,6 +136,46 @@ namespace Infragistics.Win
 
 		#endregion //Dirty
 
+		#region Tab notifications
+
+		// The images of the tabs' appearances that are image indexes.
+		public virtual ImageList ImageList
+		{
+			get { return null; }
+		}
+
+		// A tab was clicked; the base selects it.
+		protected internal virtual void OnTabClick( ITabItem tab )
+		{
+			this.SelectedTab = tab;
+		}
+
+		// The mouse entered, left or rested on a tab.
+		protected internal virtual void OnTabMouseEnter( ITabItem tab )
+		{
+		}
+
+		protected internal virtual void OnTabMouseLeave( ITabItem tab )
+		{
+		}
+
+		protected internal virtual void OnTabHover( ITabItem tab )
+		{
+		}
+
+		// True if the tab shows a close button; the base shows none.
+		protected internal virtual bool ShowTabCloseButton( ITabItem tab )
+		{
+			return false;
+		}
+
+		// The close button of a tab was clicked.
+		protected internal virtual void OnTabCloseButtonClick( ITabItem tab )
+		{
+		}
+
+		#endregion //Tab notifications
+
 		#region Layout
 
 		// Runs PerformLayout when anything was dirtied, then clears the record.
@@ -185,13 +226,212 @@ namespace Infragistics.Win.UltraWinTabs
 		AccessibleObject AccessibilityObject { get; }
 	}
 
-	/// <summary>Stand-in: the element of a row of tabs.</summary>
+	/// <summary>Stand-in: a row of the tabs of a tab manager, one element for each visible tab, laid
+	/// out from the start of the row.</summary>
 	public class TabRowUIElement : UIElement
 	{
-		public TabRowUIElement( UIElement parent )
+		private TabManagerBase tabManager;
+		private bool vertical;
+
+		public TabRowUIElement( UIElement parent, TabManagerBase tabManager, bool vertical )
 			: base( parent )
 		{
+			this.tabManager = tabManager;
+			this.vertical = vertical;
 		}
+
+		public TabManagerBase TabManager
+		{
+			get { return this.tabManager; }
+		}
+
+		// The thickness of a row: a line of text in the font and a margin.
+		public static int GetThickness( Font font )
+		{
+			return font.Height + 8;
+		}
+
+		// The length of the tab along the row: its fixed width, else its text, image and close button.
+		private int GetTabExtent( ITabItem tab, Font font )
+		{
+			if ( tab.FixedWidth > 0 )
+				return tab.FixedWidth;
+
+			int extent = TextRenderer.MeasureText( tab.Text ?? string.Empty, font ).Width + 8;
+
+			if ( tab.ImageSize.Width > 0 )
+				extent += ( this.vertical ? tab.ImageSize.Height : tab.ImageSize.Width ) + 2;
+
+			if ( this.tabManager.ShowTabCloseButton( tab ) )
+				extent += GetThickness( font );
+
+			return extent;
+		}
+
+		// The length of all the visible tabs along the row.
+		public int GetTabsExtent()
+		{
+			int extent = 0;
+
+			foreach ( ITabItem tab in this.tabManager.Tabs )
+			{
+				if ( tab.Visible )
+					extent += this.GetTabExtent( tab, this.Control.Font );
+			}
+
+			return extent;
+		}
+
+		protected override void PositionChildElements()
+		{
+			this.ChildElements.Clear();
+			this.tabManager.VerifyLayout();
+
+			Rectangle rect = this.Rect;
+			int offset = this.vertical ? rect.Y : rect.X;
+
+			foreach ( ITabItem tab in this.tabManager.Tabs )
+			{
+				if ( !tab.Visible )
+					continue;
+
+				int extent = this.GetTabExtent( tab, this.Control.Font );
+				TabItemUIElement element = new TabItemUIElement( this, tab );
+				element.Rect = this.vertical ? new Rectangle( rect.X, offset, rect.Width, extent ) : new Rectangle( offset, rect.Y, extent, rect.Height );
+				this.ChildElements.Add( element );
+				offset += extent;
+			}
+		}
+
+		#region TabItemUIElement
+
+		// A tab: its image and text, a close button when the manager shows one, the tab's appearance
+		// in its state; mouse notifications and clicks go to the tab manager.
+		private class TabItemUIElement : UIElement
+		{
+			private ITabItem tab;
+			private bool hot;
+
+			internal TabItemUIElement( TabRowUIElement row, ITabItem tab )
+				: base( row )
+			{
+				this.tab = tab;
+				this.PrimaryContext = tab;
+			}
+
+			private TabRowUIElement Row
+			{
+				get { return (TabRowUIElement)this.Parent; }
+			}
+
+			protected override bool WantsMouseHoverNotification
+			{
+				get { return true; }
+			}
+
+			protected override Padding BorderWidths
+			{
+				get { return new Padding( 1 ); }
+			}
+
+			protected override void PositionChildElements()
+			{
+				this.ChildElements.Clear();
+
+				TabManagerBase tabManager = this.Row.tabManager;
+				Rectangle rect = this.RectInsideBorders;
+
+				if ( tabManager.ShowTabCloseButton( this.tab ) )
+				{
+					int extent = this.Row.vertical ? rect.Width : rect.Height;
+					TabCloseButtonUIElement button = new TabCloseButtonUIElement( this, this.tab );
+					button.Rect = this.Row.vertical ? new Rectangle( rect.X, rect.Bottom - extent, extent, extent ) : new Rectangle( rect.Right - extent, rect.Y, extent, extent );
+					this.ChildElements.Add( button );
+
+					if ( this.Row.vertical )
+						rect.Height -= extent;
+					else
+						rect.Width -= extent;
+				}
+
+				AppearanceData appearance = new AppearanceData();
+				AppearancePropFlags requestedProps = AppearancePropFlags.Image;
+				this.tab.ResolveAppearance( TabState.Normal, ref appearance, ref requestedProps );
+
+				ImageAndTextUIElement content = new ImageAndTextUIElement( this );
+				content.Image = appearance.GetImage( tabManager.ImageList );
+				content.Text = this.tab.Text;
+				content.Vertical = this.Row.vertical;
+				content.RotateText = this.Row.vertical;
+				content.Rect = rect;
+				this.ChildElements.Add( content );
+			}
+
+			protected override void InitAppearance( ref AppearanceData appearance, ref AppearancePropFlags requestedProps )
+			{
+				bool selected = this.Row.tabManager.SelectedTab == this.tab;
+				TabState state = ( selected ? TabState.Selected : TabState.Normal ) | ( this.hot ? TabState.Hot : TabState.Normal );
+				this.tab.ResolveAppearance( state, ref appearance, ref requestedProps );
+
+				if ( !appearance.HasPropertyBeenSet( AppearancePropFlags.BackColor ) )
+					appearance.BackColor = selected ? SystemColors.Window : SystemColors.Control;
+			}
+
+			protected internal override void OnMouseEnter()
+			{
+				this.hot = true;
+				this.Invalidate();
+				this.Row.tabManager.OnTabMouseEnter( this.tab );
+			}
+
+			protected internal override void OnMouseLeave()
+			{
+				this.hot = false;
+				this.Invalidate();
+				this.Row.tabManager.OnTabMouseLeave( this.tab );
+			}
+
+			protected internal override void OnMouseHover()
+			{
+				this.Row.tabManager.OnTabHover( this.tab );
+			}
+
+			protected internal override bool OnMouseDown( MouseEventArgs e, bool adjustableArea, ref UIElement captureMouseForElement )
+			{
+				if ( e.Button != MouseButtons.Left )
+					return false;
+
+				this.Row.tabManager.OnTabClick( this.tab );
+				return true;
+			}
+		}
+
+		// The close button of a tab.
+		private class TabCloseButtonUIElement : ButtonUIElementBase
+		{
+			private ITabItem tab;
+
+			internal TabCloseButtonUIElement( TabItemUIElement parent, ITabItem tab )
+				: base( parent )
+			{
+				this.tab = tab;
+			}
+
+			protected internal override void OnClick()
+			{
+				( (TabRowUIElement)this.Parent.Parent ).tabManager.OnTabCloseButtonClick( this.tab );
+			}
+
+			// The caption button's close glyph, in place of the button's borders.
+			protected override void DrawBorders( Graphics g, ref AppearanceData appearance )
+			{
+				Rectangle rect = this.Rect;
+				rect.Inflate( -2, -2 );
+				ControlPaint.DrawCaptionButton( g, rect, CaptionButton.Close, ButtonState.Flat | ( this.IsPressed ? ButtonState.Pushed : 0 ) );
+			}
+		}
+
+		#endregion //TabItemUIElement
 	}
 
 	/// <summary>Stand-in: the state a tab is drawn in.</summary>

@@ -208,14 +208,18 @@ namespace Infragistics.Win.UltraWinDock
 		}
 
 		/// <summary>
-		/// Hides the control and the window that holds it.
+		/// Hides the control and the window that holds it, unless the window is flown out: the
+		/// flyout shows and hides its own pane.
 		/// </summary>
 		protected internal override void HideControls()
 		{
+			DockableWindow window = this.Manager == null ? null : this.Manager.GetDockableWindow( this );
+			if ( window != null && window.Parent is AutoHideControl )
+				return;
+
 			if ( this.control != null )
 				this.control.Visible = false;
 
-			DockableWindow window = this.Manager == null ? null : this.Manager.GetDockableWindow( this );
 			if ( window != null )
 				window.Visible = false;
 		}
@@ -239,7 +243,7 @@ namespace Infragistics.Win.UltraWinDock
 				return;
 
 			this.isUnpinned = true;
-			this.Manager.OnLayoutChanged();
+			this.Parent.OnPanesChanged();
 		}
 
 		/// <summary>
@@ -253,7 +257,7 @@ namespace Infragistics.Win.UltraWinDock
 				return;
 
 			this.isUnpinned = false;
-			this.Manager.OnLayoutChanged();
+			this.Parent.OnPanesChanged();
 		}
 
 		/// <summary>

@@ -6,6 +6,7 @@ using System.Security.Permissions;
 using Infragistics.Shared;
 using Infragistics.Shared.Serialization;
 using Infragistics.Win.AppStyling;
+using Infragistics.Win.UltraWinTabs;
 
 namespace Infragistics.Win.UltraWinDock
 {
@@ -592,9 +593,43 @@ namespace Infragistics.Win.UltraWinDock
 				this.Tabs.Clear();
 
 				foreach ( DockablePaneBase pane in this.group.Panes )
-					this.Tabs.Add( pane );
+				{
+					if ( !pane.IsUnpinned )
+						this.Tabs.Add( pane );
+				}
 
 				this.SelectedTab = this.group.SelectedTabPane;
+			}
+
+			public override System.Windows.Forms.ImageList ImageList
+			{
+				get { return this.group.Manager == null ? null : this.group.Manager.ImageList; }
+			}
+
+			// A click on a tab selects its pane and activates it.
+			protected internal override void OnTabClick( ITabItem tab )
+			{
+				DockablePaneBase pane = (DockablePaneBase)tab;
+				pane.IsSelectedTab = true;
+				pane.Activate();
+			}
+
+			// The tabs show the TabClose button when the group's close buttons are on its tabs.
+			protected internal override bool ShowTabCloseButton( ITabItem tab )
+			{
+				UltraDockManager manager = this.group.Manager;
+
+				return manager != null && manager.ShowCloseButton
+					&& ( this.group.GroupSettingsResolved.CloseButtonLocation & CloseButtonLocation.Tab ) != 0
+					&& ( manager.ShowDisabledButtons || ( (DockablePaneBase)tab ).IsButtonEnabled( PaneButton.TabClose ) );
+			}
+
+			protected internal override void OnTabCloseButtonClick( ITabItem tab )
+			{
+				DockablePaneBase pane = (DockablePaneBase)tab;
+
+				if ( pane.IsButtonEnabled( PaneButton.TabClose ) )
+					pane.ProcessButtonClick( PaneButton.TabClose, null );
 			}
 		}
 

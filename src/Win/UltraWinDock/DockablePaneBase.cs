@@ -1887,7 +1887,7 @@ namespace Infragistics.Win.UltraWinDock
 				if (this.IsVisibleInMdiChild)
 					return false;
 
-				return this.Closed;
+				return !this.Closed;
 			}
 		}
 		#endregion //IsVisibleInUnpinnedTabArea	

@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Drawing;
+using Infragistics.Win.UltraWinTabs;
 
 namespace Infragistics.Win.UltraWinDock
 {
@@ -154,6 +155,9 @@ namespace Infragistics.Win.UltraWinDock
 			bool sliding = group.ChildPaneStyle == ChildPaneStyle.SlidingGroup;
 			int header = 0;
 
+			if ( !sliding )
+				rect = this.PositionTabRow( group, rect );
+
 			if ( sliding )
 			{
 				foreach ( DockablePaneBase child in visible )
@@ -181,6 +185,39 @@ namespace Infragistics.Win.UltraWinDock
 					}
 				}
 			}
+		}
+
+		// The row of the group's tabs on the side its settings give; returns the rest of the area.
+		private Rectangle PositionTabRow( DockableGroupPane group, Rectangle rect )
+		{
+			Location location = group.GroupSettingsResolved.TabLocation;
+			int thickness = TabRowUIElement.GetThickness( this.Control.Font );
+			TabRowUIElement row = new TabRowUIElement( this, group.TabManager, location == Location.Left || location == Location.Right );
+
+			switch ( location )
+			{
+				case Location.Top:
+					row.Rect = new Rectangle( rect.X, rect.Y, rect.Width, thickness );
+					rect.Y += thickness;
+					rect.Height -= thickness;
+					break;
+				case Location.Left:
+					row.Rect = new Rectangle( rect.X, rect.Y, thickness, rect.Height );
+					rect.X += thickness;
+					rect.Width -= thickness;
+					break;
+				case Location.Right:
+					row.Rect = new Rectangle( rect.Right - thickness, rect.Y, thickness, rect.Height );
+					rect.Width -= thickness;
+					break;
+				default:
+					row.Rect = new Rectangle( rect.X, rect.Bottom - thickness, rect.Width, thickness );
+					rect.Height -= thickness;
+					break;
+			}
+
+			this.ChildElements.Add( row );
+			return rect;
 		}
 
 		private void AddPaneElement( DockablePaneBase pane, Rectangle rect, Dictionary<DockablePaneBase, PaneUIElement> oldElements )

@@ -225,6 +225,9 @@ namespace Infragistics.Win.UltraWinDock
         {
             base.OnMouseLeave();
 
+            // The header's tooltip goes with the mouse.
+            this.DockManager.HideToolTip();
+
             // dirty the appearance in case the hottracking appearance
             // is different.
             //

@@ -495,6 +495,18 @@ namespace Infragistics.Win.UltraWinDock
 			}
 		}
 
+		/// <summary>What resting the mouse on an unpinned tab does.</summary>
+		[DefaultValue( UnpinnedTabHoverActionDefault )]
+		public UnpinnedTabHoverAction UnpinnedTabHoverAction
+		{
+			get { return this.unpinnedTabHoverAction; }
+			set
+			{
+				Infragistics.Win.Utilities.VerifyEnumIsValid( value, "UnpinnedTabHoverAction" );
+				this.unpinnedTabHoverAction = value;
+			}
+		}
+
 		/// <summary>Whether tooltips are shown for captions and tabs.</summary>
 		[DefaultValue( ShowToolTipsDefault )]
 		public bool ShowToolTips
@@ -1260,6 +1272,11 @@ namespace Infragistics.Win.UltraWinDock
 			if ( this.hostControl == null || this.hostControl.IsDisposed )
 				return;
 
+			// A flown-out pane that was pinned, closed or taken away slides back in.
+			if ( this.autoHideControl != null && this.autoHideControl.Pane != null
+				&& !( this.autoHideControl.Pane.IsVisibleInUnpinnedTabArea && this.ControlPanes.Contains( this.autoHideControl.Pane ) ) )
+				this.autoHideControl.HidePane();
+
 			this.hostControl.SuspendLayout();
 			try
 			{
@@ -1353,7 +1370,7 @@ namespace Infragistics.Win.UltraWinDock
 
 			foreach ( DockableControlPane pane in this.ControlPanes )
 			{
-				if ( pane.IsUnpinned && !pane.Closed && pane.DockAreaPane != null
+				if ( pane.IsVisibleInUnpinnedTabArea && pane.DockAreaPane != null
 					&& DockAreaPane.DockedLocationToDockedSide( pane.DockAreaPane.DockedLocation ) == side )
 					hasUnpinned = true;
 			}

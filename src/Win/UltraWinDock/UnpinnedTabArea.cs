@@ -1,7 +1,9 @@
 using System;
 using System.Collections;
 using System.Collections.Generic;
+using System.Drawing;
 using System.Windows.Forms;
+using Infragistics.Win.UltraWinTabs;
 
 namespace Infragistics.Win.UltraWinDock
 {
@@ -11,6 +13,9 @@ namespace Infragistics.Win.UltraWinDock
 	public class UnpinnedTabArea : DockControlBase
 	{
 		#region Private Members
+
+		// The space between the tabs of two groups.
+		private const int GroupSpacing = 6;
 
 		private DockedSide side;
 		private List<UnpinnedTabManager> tabGroups = new List<UnpinnedTabManager>();
@@ -81,7 +86,7 @@ namespace Infragistics.Win.UltraWinDock
 
 			foreach ( DockableControlPane pane in this.Manager.ControlPanes )
 			{
-				if ( !pane.IsUnpinned || pane.Closed || pane.DockAreaPane == null
+				if ( !pane.IsVisibleInUnpinnedTabArea || pane.DockAreaPane == null
 					|| DockAreaPane.DockedLocationToDockedSide( pane.DockAreaPane.DockedLocation ) != this.side )
 					continue;
 
@@ -115,7 +120,7 @@ namespace Infragistics.Win.UltraWinDock
 		/// </summary>
 		internal void UpdateSize()
 		{
-			int thickness = this.Font.Height + 8;
+			int thickness = TabRowUIElement.GetThickness( this.Font );
 
 			if ( this.side == DockedSide.Left || this.side == DockedSide.Right )
 				this.Width = thickness;
@@ -140,11 +145,24 @@ namespace Infragistics.Win.UltraWinDock
 		}
 
 		/// <summary>
-		/// The area has no elements besides its root yet.
+		/// A row of tabs for each group, one after the other along the strip.
 		/// </summary>
 		protected override void PositionElements( UIElement root )
 		{
 			root.ChildElements.Clear();
+
+			bool vertical = this.side == DockedSide.Left || this.side == DockedSide.Right;
+			Rectangle rect = root.Rect;
+			int offset = 0;
+
+			foreach ( UnpinnedTabManager tabManager in this.tabGroups )
+			{
+				TabRowUIElement row = new TabRowUIElement( root, tabManager, vertical );
+				int extent = row.GetTabsExtent();
+				row.Rect = vertical ? new Rectangle( rect.X, rect.Y + offset, rect.Width, extent ) : new Rectangle( rect.X + offset, rect.Y, extent, rect.Height );
+				root.ChildElements.Add( row );
+				offset += extent + GroupSpacing;
+			}
 		}
 
 		#endregion //Methods

@@ -1,3 +1,6 @@
+using System.Windows.Forms;
+using Infragistics.Win.UltraWinTabs;
+
 namespace Infragistics.Win.UltraWinDock
 {
 	/// <summary>
@@ -40,6 +43,51 @@ namespace Infragistics.Win.UltraWinDock
 			get { return this.group; }
 		}
 
+		/// <summary>
+		/// The manager's images.
+		/// </summary>
+		public override ImageList ImageList
+		{
+			get { return this.area.Manager.ImageList; }
+		}
+
 		#endregion //Properties
+
+		#region Tab notifications
+
+		/// <summary>
+		/// A click on a tab flies its pane out and activates it.
+		/// </summary>
+		protected internal override void OnTabClick( ITabItem tab )
+		{
+			this.area.Manager.ShowFlyout( (DockableControlPane)tab, true );
+		}
+
+		/// <summary>
+		/// Resting on a tab flies its pane out after the manager's AutoHideDelay.
+		/// </summary>
+		protected internal override void OnTabMouseEnter( ITabItem tab )
+		{
+			this.area.Manager.AutoHideControl.StartHover( (DockableControlPane)tab );
+		}
+
+		/// <summary>
+		/// Leaving a tab stops the wait and hides its tooltip.
+		/// </summary>
+		protected internal override void OnTabMouseLeave( ITabItem tab )
+		{
+			this.area.Manager.AutoHideControl.StopHover();
+			this.area.Manager.HideToolTip();
+		}
+
+		/// <summary>
+		/// Shows the tab's tooltip.
+		/// </summary>
+		protected internal override void OnTabHover( ITabItem tab )
+		{
+			this.area.Manager.ShowUnpinnedToolTip( (DockableControlPane)tab, tab.ToolTipText );
+		}
+
+		#endregion //Tab notifications
 	}
 }

@@ -38,20 +38,13 @@ namespace Tests.Win.UltraWinDock
 			this.manager.BeforeToggleDockState += delegate( object sender, CancelablePaneEventArgs e ) { this.events.Add( "BeforeToggle " + e.Pane.Key ); };
 			this.manager.AfterToggleDockState += delegate( object sender, PaneEventArgs e ) { this.events.Add( "AfterToggle " + e.Pane.Key ); };
 			this.form.Show();
-			Pump();
+			Desktop.Pump();
 		}
 
 		public void Dispose()
 		{
 			this.manager.Dispose();
 			this.form.Dispose();
-		}
-
-		// Lets the windows lay out and paint.
-		private static void Pump()
-		{
-			for ( int i = 0; i < 5; i++ )
-				Application.DoEvents();
 		}
 
 		private static bool IsShown( Control control )
@@ -86,14 +79,14 @@ namespace Tests.Win.UltraWinDock
 			// Closing every pane of the area releases its window but none of the caller's controls.
 			this.solution.Close();
 			this.list.Close();
-			Pump();
+			Desktop.Pump();
 			Assert.True( leftWindow.IsDisposed );
 			Assert.False( this.solutionControl.IsDisposed || this.listControl.IsDisposed );
 			Assert.False( this.solutionControl.Visible );
 			Assert.Equal( new Rectangle( 0, 0, 640, 320 ), this.client.Bounds );
 
 			this.list.Show();
-			Pump();
+			Desktop.Pump();
 			Assert.True( IsShown( this.listControl ) );
 			Assert.False( this.solutionControl.Visible );
 		}
@@ -108,11 +101,11 @@ namespace Tests.Win.UltraWinDock
 
 			this.solution.Close();
 			this.output.Float();
-			Pump();
+			Desktop.Pump();
 
 			saved.Position = 0;
 			this.manager.LoadFromXML( saved );
-			Pump();
+			Desktop.Pump();
 
 			Assert.Equal( 3, initialized );
 			Assert.Equal( 3, this.manager.ControlPanes.Count );
@@ -129,7 +122,7 @@ namespace Tests.Win.UltraWinDock
 		{
 			Rectangle docked = this.solution.Element.Rect;
 			this.solution.ToggleDockState();
-			Pump();
+			Desktop.Pump();
 			Form floating = this.FloatingForm();
 			Assert.Same( floating, this.solutionControl.FindForm() );
 			Assert.True( IsShown( this.solutionControl ) );
@@ -137,13 +130,13 @@ namespace Tests.Win.UltraWinDock
 			Assert.Equal( new Size( 420, 330 ), this.solution.DockAreaPane.Size );
 
 			this.solution.ToggleDockState();
-			Pump();
+			Desktop.Pump();
 			Assert.Same( this.left, this.solution.Parent );
 			Assert.Equal( docked, this.solution.Element.Rect );
 			Assert.True( IsShown( this.solutionControl ) );
 
 			this.solution.ToggleDockState();
-			Pump();
+			Desktop.Pump();
 			Assert.Equal( new Size( 420, 330 ), this.FloatingForm().Size );
 			Assert.Equal( new[] { "BeforeToggle solution", "Activate solution", "AfterToggle solution", "BeforeToggle solution", "AfterToggle solution", "BeforeToggle solution", "AfterToggle solution" }, this.events );
 
@@ -158,7 +151,7 @@ namespace Tests.Win.UltraWinDock
 			Assert.False( this.manager.DockAreas.Contains( this.bottom ) );
 
 			this.solution.Dock( DockedSide.Top );
-			Pump();
+			Desktop.Pump();
 			Assert.Equal( DockedLocation.DockedTop, this.solution.DockAreaPane.DockedLocation );
 			Assert.Null( this.FloatingForm() );
 			Assert.True( IsShown( this.solutionControl ) && IsShown( this.outputControl ) );
@@ -174,7 +167,7 @@ namespace Tests.Win.UltraWinDock
 			int captionAndBorders = this.list.ContentsMargins.Top + this.list.ContentsMargins.Bottom;
 
 			this.solution.Maximized = true;
-			Pump();
+			Desktop.Pump();
 			Assert.False( this.listControl.Visible );
 			Assert.Equal( captionAndBorders, this.list.Element.Rect.Height );
 			Assert.Equal( 420 - captionAndBorders - this.manager.SplitterBarWidth, this.solution.Element.Rect.Height );
@@ -182,7 +175,7 @@ namespace Tests.Win.UltraWinDock
 
 			this.solution.Maximized = false;
 			this.solution.Minimized = true;
-			Pump();
+			Desktop.Pump();
 			Assert.False( this.solutionControl.Parent.Visible );
 			Assert.True( IsShown( this.listControl ) );
 			Assert.Equal( this.solution.ContentsMargins.Top + this.solution.ContentsMargins.Bottom, this.solution.Element.Rect.Height );
@@ -192,7 +185,7 @@ namespace Tests.Win.UltraWinDock
 		public void RepositioningMovesAPaneAndItsControl()
 		{
 			this.output.RepositionToGroup( this.left, 0 );
-			Pump();
+			Desktop.Pump();
 			Assert.Equal( new DockablePaneBase[] { this.output, this.solution, this.list }, this.left.Panes.ToArray() );
 			Assert.Same( this.left.Container, this.outputControl.Parent.Parent );
 			Assert.Same( this.output, this.manager.PaneFromId( this.output.InternalId ) );
@@ -212,11 +205,11 @@ namespace Tests.Win.UltraWinDock
 		{
 			this.form.Activate();
 			this.listControl.Focus();
-			Pump();
+			Desktop.Pump();
 			Assert.Same( this.list, this.manager.ActivePane );
 
 			this.solutionControl.Focus();
-			Pump();
+			Desktop.Pump();
 			Assert.Same( this.solution, this.manager.ActivePane );
 			Assert.Equal( new[] { "Activate list", "Deactivate list", "Activate solution" }, this.events );
 		}
