@@ -139,6 +139,14 @@ namespace Infragistics.Win.UltraWinDock
 			this.Dispose();
 		}
 
+		/// <summary>
+		/// Hands a mnemonic on to the manager, which activates the pane whose caption or tab text has it.
+		/// </summary>
+		protected override bool ProcessMnemonic( char charCode )
+		{
+			return this.manager.ProcessMnemonic( charCode, this ) || base.ProcessMnemonic( charCode );
+		}
+
 		#endregion //Methods
 
 		#region RootElement

@@ -22,5 +22,71 @@ namespace Infragistics.Win.UltraWinDock
 		{
 			get { return this.pane; }
 		}
+
+		#region Methods
+
+		/// <summary>
+		/// Moves the pane's control into the form.
+		/// </summary>
+		internal void SyncLayout()
+		{
+			Control control = this.pane.Control;
+
+			if ( control != null && control.Parent != this )
+			{
+				this.Controls.Add( control );
+				control.Dock = DockStyle.Fill;
+			}
+
+			if ( control != null )
+				control.Visible = true;
+		}
+
+		/// <summary>
+		/// Takes the pane's control out of the form, so that the form's disposal spares it.
+		/// </summary>
+		internal void ReleaseControl()
+		{
+			if ( this.pane.Control != null && this.pane.Control.Parent == this )
+			{
+				this.pane.Control.Visible = false;
+				this.Controls.Remove( this.pane.Control );
+			}
+		}
+
+		/// <summary>
+		/// Gives the pane's control back to no parent and closes the form.
+		/// </summary>
+		internal void Release()
+		{
+			this.ReleaseControl();
+			this.Close();
+		}
+
+		/// <summary>
+		/// The user closing the form closes the pane.
+		/// </summary>
+		protected override void OnFormClosing( FormClosingEventArgs e )
+		{
+			base.OnFormClosing( e );
+
+			if ( !e.Cancel && e.CloseReason == CloseReason.UserClosing && this.pane.Manager != null )
+				this.pane.Manager.OnMdiChildFormClosing( this );
+		}
+
+		/// <summary>
+		/// Hands a mnemonic on to the manager, then to the form's controls.
+		/// </summary>
+		protected override bool ProcessMnemonic( char charCode )
+		{
+			UltraDockManager manager = this.pane.Manager;
+
+			if ( manager != null && manager.ProcessMnemonic( charCode, this ) )
+				return true;
+
+			return base.ProcessMnemonic( charCode );
+		}
+
+		#endregion //Methods
 	}
 }

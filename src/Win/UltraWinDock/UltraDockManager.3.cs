@@ -450,6 +450,11 @@ namespace Infragistics.Win.UltraWinDock
 				this.InitializeContextMenu(windowDockingArea);
 			}
 
+			foreach(FloatingWindowContainer floatingContainer in this.FloatingWindows)
+			{
+				this.InitializeContextMenu(floatingContainer);
+			}
+
 			foreach(MdiChildFormBase mdiChildFormActual in this.MdiChildForms)
 			{
 				this.InitializeContextMenu(mdiChildFormActual);
@@ -635,12 +640,14 @@ namespace Infragistics.Win.UltraWinDock
 					}
 				}
 			}
-			else if(control is WindowDockingArea || control is DockableWindow)
+			else if(control is WindowDockingArea || control is DockableWindow || control is FloatingWindowContainer)
 			{
 				UIElement mainElement;
 				
 				if ( control is WindowDockingArea )
 					mainElement = ((WindowDockingArea)control).MainUIElement;
+				else if ( control is FloatingWindowContainer )
+					mainElement = ((FloatingWindowContainer)control).MainUIElement;
 				else
 					mainElement = ((DockableWindow)control).MainUIElement;
 

@@ -1252,8 +1252,8 @@ namespace Infragistics.Win.UltraWinDock
 
 		/// <summary>
 		/// Makes the dock windows follow the panes: a docking area on the host for each docked area,
-		/// a floating window for each floating one, a window for each control pane shown, and an
-		/// unpinned tab area for each side with unpinned panes.
+		/// a floating window for each floating one, a window for each control pane shown, an MDI
+		/// child form for each MDI child pane, and an unpinned tab area for each side with unpinned panes.
 		/// </summary>
 		private void SyncDockWindows()
 		{
@@ -1284,15 +1284,19 @@ namespace Infragistics.Win.UltraWinDock
 				SyncWindows( this.FloatingWindows, floating, area => new FloatingWindowContainer( this, area ) );
 
 				List<DockableControlPane> shown = new List<DockableControlPane>();
+				List<DockableControlPane> mdiChildren = new List<DockableControlPane>();
 				foreach ( DockableControlPane pane in this.ControlPanes )
 				{
 					if ( pane.Control != null && ( pane.IsVisibleInDockArea || pane.IsUnpinned ) && pane.DockAreaPane != null && this.visible )
 						shown.Add( pane );
+					else if ( pane.Control != null && pane.IsVisibleInMdiChild && this.CanCreateMdiChildForms && this.visible )
+						mdiChildren.Add( pane );
 					else if ( pane.Control != null )
 						pane.Control.Visible = false;
 				}
 
 				SyncWindows( this.DockableWindows, shown, pane => new DockableWindow( this, pane ) );
+				this.SyncMdiChildForms( mdiChildren );
 
 				for ( int i = 0; i < this.tabAreas.Length; i++ )
 					this.SyncUnpinnedTabArea( (DockedSide)i );
@@ -1374,6 +1378,108 @@ namespace Infragistics.Win.UltraWinDock
 		}
 
 		#endregion //Layout
+
+		#region MDI child forms
+
+		// Shows the control of each pane of the list in an MDI child form of the host form, and
+		// closes the forms of the other panes after taking their controls out.
+		private void SyncMdiChildForms( List<DockableControlPane> panes )
+		{
+			foreach ( MdiChildFormBase form in new ArrayList( this.MdiChildForms ) )
+			{
+				if ( panes.Contains( form.Pane ) )
+					continue;
+
+				this.MdiChildForms.Remove( form );
+
+				// The form closes because its pane left it, which does not close the pane.
+				this.isTogglingMdiChildState = true;
+				try
+				{
+					form.Release();
+				}
+				finally
+				{
+					this.isTogglingMdiChildState = false;
+				}
+			}
+
+			foreach ( DockableControlPane pane in panes )
+			{
+				bool found = false;
+				foreach ( MdiChildFormBase form in this.MdiChildForms )
+					found |= form.Pane == pane;
+
+				if ( found )
+					continue;
+
+				MdiChildFormBase newForm = new MdiChildFormBase( pane );
+				newForm.MdiParent = (Form)this.hostControl;
+				this.MdiChildForms.Add( newForm );
+				newForm.SyncLayout();
+
+				// A form is shown once its MDI parent shows.
+				if ( newForm.MdiParent.Visible )
+					newForm.Show();
+				else
+					this.ShowWhenMdiParentShows( newForm );
+			}
+
+			foreach ( MdiChildFormBase form in this.MdiChildForms )
+				form.SyncLayout();
+		}
+
+		private void ShowWhenMdiParentShows( MdiChildFormBase form )
+		{
+			if ( this.hookedMdiParent == null )
+			{
+				this.hookedMdiParent = form.MdiParent;
+				this.hookedMdiParent.VisibleChanged += this.OnMdiParentVisibleChanged;
+				this.childFormsToShow = new List<MdiChildFormBase>();
+			}
+
+			this.childFormsToShow.Add( form );
+		}
+
+		private void OnMdiParentVisibleChanged( object sender, EventArgs e )
+		{
+			if ( !this.hookedMdiParent.Visible )
+				return;
+
+			List<MdiChildFormBase> forms = this.childFormsToShow;
+			this.UnhookMdiParent();
+
+			foreach ( MdiChildFormBase form in forms )
+			{
+				if ( this.MdiChildForms.Contains( form ) )
+					form.Show();
+			}
+		}
+
+		private void UnhookMdiParent()
+		{
+			if ( this.hookedMdiParent != null )
+				this.hookedMdiParent.VisibleChanged -= this.OnMdiParentVisibleChanged;
+
+			this.hookedMdiParent = null;
+			this.childFormsToShow = null;
+		}
+
+		/// <summary>
+		/// Called when the user closes an MDI child form: the pane closes; its control is taken out
+		/// first, so that the form's disposal spares it.
+		/// </summary>
+		internal void OnMdiChildFormClosing( MdiChildFormBase form )
+		{
+			if ( this.isTogglingMdiChildState )
+				return;
+
+			this.MdiChildForms.Remove( form );
+			form.ReleaseControl();
+			form.Pane.Close();
+		}
+
+		#endregion //MDI child forms
 
 		#region Look
 
@@ -1494,6 +1600,9 @@ namespace Infragistics.Win.UltraWinDock
 
 					windows.Clear();
 				}
+
+				this.SyncMdiChildForms( new List<DockableControlPane>() );
+				this.UnhookMdiParent();
 
 				for ( int i = 0; i < this.tabAreas.Length; i++ )
 				{
