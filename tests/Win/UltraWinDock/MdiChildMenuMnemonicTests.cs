@@ -41,14 +41,7 @@ namespace Tests.Win.UltraWinDock
 		private void ShowHost()
 		{
 			this.host.Show();
-			Pump();
-		}
-
-		// Lets the windows lay out and paint.
-		private static void Pump()
-		{
-			for ( int i = 0; i < 5; i++ )
-				Application.DoEvents();
+			Desktop.Pump();
 		}
 
 		// Right-clicks the control at the point, in its client coordinates, and returns the drawn menu.
@@ -93,7 +86,7 @@ namespace Tests.Win.UltraWinDock
 			Assert.Same( this.host, child.MdiParent );
 			Assert.Same( this.document, child.Pane );
 			Assert.Same( child, this.documentControl.Parent );
-			Pump();
+			Desktop.Pump();
 			Assert.False( child.Visible );
 			Assert.Null( this.bottom.Container );
 
@@ -103,7 +96,7 @@ namespace Tests.Win.UltraWinDock
 			Assert.Equal( new Form[] { child }, this.host.MdiChildren );
 
 			this.document.IsMdiChild = false;
-			Pump();
+			Desktop.Pump();
 			Assert.Empty( this.manager.MdiChildForms );
 			Assert.True( child.IsDisposed );
 			Assert.IsType<DockableWindow>( this.documentControl.Parent );
@@ -112,10 +105,10 @@ namespace Tests.Win.UltraWinDock
 
 			// Closing the form closes the pane and spares its control.
 			this.document.IsMdiChild = true;
-			Pump();
+			Desktop.Pump();
 			child = (MdiChildFormBase)Assert.Single( this.manager.MdiChildForms );
 			child.Close();
-			Pump();
+			Desktop.Pump();
 			Assert.True( this.document.Closed );
 			Assert.True( child.IsDisposed );
 			Assert.Empty( this.manager.MdiChildForms );
@@ -127,13 +120,13 @@ namespace Tests.Win.UltraWinDock
 		{
 			this.ShowHost();
 			this.document.ToggleDockState();
-			Pump();
+			Desktop.Pump();
 
 			ContextMenuStrip menu = this.RightClickCaption( this.document );
 			Assert.Equal( new[] { "Hide", "Floating", "Dockable" }, Texts( menu ) );
 			Assert.True( ( (ToolStripMenuItem)menu.Items[ 1 ] ).Checked );
 			menu.Items[ 1 ].PerformClick();
-			Pump();
+			Desktop.Pump();
 			Assert.Equal( DockedState.Docked, this.document.DockedState );
 			Assert.Same( this.bottom.Container, this.documentControl.Parent.Parent );
 			Assert.Null( this.FloatingForm() );
@@ -141,9 +134,9 @@ namespace Tests.Win.UltraWinDock
 			// Floating again, its Dockable item makes it an MDI child; the form's Dockable item puts
 			// it back in its floating window.
 			this.document.ToggleDockState();
-			Pump();
+			Desktop.Pump();
 			this.RightClickCaption( this.document ).Items[ 2 ].PerformClick();
-			Pump();
+			Desktop.Pump();
 			MdiChildFormBase child = (MdiChildFormBase)Assert.Single( this.manager.MdiChildForms );
 			Assert.Same( child, this.documentControl.Parent );
 			Assert.Null( this.FloatingForm() );
@@ -151,7 +144,7 @@ namespace Tests.Win.UltraWinDock
 			menu = this.RightClick( child, new Point( 40, 40 ) );
 			Assert.Equal( new[] { "Hide", "Floating", "Dockable" }, Texts( menu ) );
 			menu.Items[ 2 ].PerformClick();
-			Pump();
+			Desktop.Pump();
 			Assert.False( this.document.IsMdiChild );
 			Assert.Same( this.FloatingForm(), this.documentControl.FindForm() );
 			Assert.True( this.documentControl.Visible );
