@@ -19,7 +19,7 @@ namespace Infragistics.Win.UltraWinDock
 	/// <summary>
 	/// The dock manager's properties, layout operations, events, saving and loading.
 	/// </summary>
-	public partial class UltraDockManager
+	public partial class UltraDockManager : IMessageFilter
 	{
 		#region MenuItemAction and MenuItemInfo
 
@@ -109,11 +109,11 @@ namespace Infragistics.Win.UltraWinDock
 		/// <summary>Occurs before the navigator is shown.</summary>
 		public event CancelEventHandler BeforeNavigatorDisplayed { add { this.Events.AddHandler( EventBeforeNavigatorDisplayed, value ); } remove { this.Events.RemoveHandler( EventBeforeNavigatorDisplayed, value ); } }
 
-		/// <summary>Occurs when the navigator lists a pane.</summary>
-		public event EventHandler<PaneEventArgs> InitializeNavigatorItem { add { this.Events.AddHandler( EventInitializeNavigatorItem, value ); } remove { this.Events.RemoveHandler( EventInitializeNavigatorItem, value ); } }
+		/// <summary>Occurs when the navigator lists a pane or an MDI child form.</summary>
+		public event EventHandler<NavigatorItemEventArgs> InitializeNavigatorItem { add { this.Events.AddHandler( EventInitializeNavigatorItem, value ); } remove { this.Events.RemoveHandler( EventInitializeNavigatorItem, value ); } }
 
-		/// <summary>Occurs when the navigator describes a pane.</summary>
-		public event EventHandler<PaneEventArgs> InitializeNavigatorItemDescription { add { this.Events.AddHandler( EventInitializeNavigatorItemDescription, value ); } remove { this.Events.RemoveHandler( EventInitializeNavigatorItemDescription, value ); } }
+		/// <summary>Occurs when the navigator describes its selected item.</summary>
+		public event EventHandler<NavigatorItemEventArgs> InitializeNavigatorItemDescription { add { this.Events.AddHandler( EventInitializeNavigatorItemDescription, value ); } remove { this.Events.RemoveHandler( EventInitializeNavigatorItemDescription, value ); } }
 
 		/// <summary>Occurs after the navigator was closed.</summary>
 		public event EventHandler AfterNavigatorClosed { add { this.Events.AddHandler( EventAfterNavigatorClosed, value ); } remove { this.Events.RemoveHandler( EventAfterNavigatorClosed, value ); } }
@@ -337,7 +337,8 @@ namespace Infragistics.Win.UltraWinDock
 				if ( value != null )
 				{
 					value.RightToLeftChanged += this.OnHostRightToLeftChanged;
-					this.parentManager = new ControlParentManager( value, delegate { this.OnLayoutChanged(); } );
+					this.parentManager = new ControlParentManager( value, delegate { this.HookHostControlForm(); this.OnLayoutChanged(); } );
+					this.HookHostControlForm();
 					this.OnLayoutChanged();
 				}
 			}
@@ -782,6 +783,139 @@ namespace Infragistics.Win.UltraWinDock
 		}
 
 		#endregion //Active pane
+
+		#region Navigator
+
+		private const int WM_KEYDOWN = 0x0100;
+
+		/// <summary>
+		/// Shows the navigator over the host: it lists the visible control panes and the host form's
+		/// MDI child forms, and the item chosen in it is activated when it closes. Nothing is shown
+		/// while the navigator shows already, or when a BeforeNavigatorDisplayed handler cancels.
+		/// The method works whatever <see cref="Infragistics.Win.UltraWinDock.NavigatorSettings.Enabled"/> says.
+		/// </summary>
+		public void ShowNavigator()
+		{
+			if ( this.isShowingNavigator || this.hostControl == null )
+				return;
+
+			CancelEventArgs e = new CancelEventArgs();
+			this.FireEvent( DockManagerEventIds.BeforeNavigatorDisplayed, e );
+
+			if ( e.Cancel )
+				return;
+
+			this.isShowingNavigator = true;
+			this.navigatorForm = new NavigatorForm( this );
+			this.navigatorForm.FormClosed += this.OnNavigatorClosed;
+			this.navigatorForm.ShowOver( this.hostControl );
+		}
+
+		// Activates the chosen pane or MDI child form, then raises AfterNavigatorClosed.
+		private void OnNavigatorClosed( object sender, FormClosedEventArgs e )
+		{
+			NavigatorItemEventArgs chosen = this.navigatorForm.ChosenItem;
+
+			this.navigatorForm.FormClosed -= this.OnNavigatorClosed;
+			this.navigatorForm = null;
+			this.isShowingNavigator = false;
+
+			if ( chosen != null && chosen.Pane != null )
+				chosen.Pane.Activate();
+			else if ( chosen != null )
+				chosen.MdiChildForm.Activate();
+
+			this.FireEvent( DockManagerEventIds.AfterNavigatorClosed, EventArgs.Empty );
+		}
+
+		/// <summary>
+		/// Ctrl+Tab, or Ctrl+Shift+Tab, shows the navigator when its settings enable it, with the
+		/// selection moved on from the active item, or back.
+		/// </summary>
+		bool IMessageFilter.PreFilterMessage( ref Message m )
+		{
+			if ( m.Msg != WM_KEYDOWN || ( (Keys)(int)m.WParam & Keys.KeyCode ) != Keys.Tab || ( Control.ModifierKeys & Keys.Control ) == 0 )
+				return false;
+
+			if ( !this.NavigatorSettings.Enabled || this.isShowingNavigator )
+				return false;
+
+			this.ShowNavigator();
+
+			if ( this.navigatorForm == null )
+				return false;
+
+			this.navigatorForm.MoveSelection( ( Control.ModifierKeys & Keys.Shift ) != 0 ? -1 : 1 );
+			return true;
+		}
+
+		// Follows the activation of the host's form: the message filter that turns Ctrl+Tab into
+		// the navigator is in place only while that form is active.
+		private void HookHostControlForm()
+		{
+			Form form = this.hostControl == null ? null : this.hostControl.FindForm();
+
+			if ( form == this.hookedHostControlForm )
+				return;
+
+			this.UnhookHostControlForm();
+
+			if ( form == null )
+				return;
+
+			if ( this.formActivateHandler == null )
+			{
+				this.formActivateHandler = this.OnHostFormActivate;
+				this.formDeactivateHandler = this.OnHostFormDeactivate;
+			}
+
+			this.hookedHostControlForm = form;
+			form.Activated += this.formActivateHandler;
+			form.Deactivate += this.formDeactivateHandler;
+			this.isHostFormActive = Form.ActiveForm == form;
+			this.VerifyMessageFilter();
+		}
+
+		private void UnhookHostControlForm()
+		{
+			if ( this.hookedHostControlForm != null )
+			{
+				this.hookedHostControlForm.Activated -= this.formActivateHandler;
+				this.hookedHostControlForm.Deactivate -= this.formDeactivateHandler;
+				this.hookedHostControlForm = null;
+			}
+
+			this.isHostFormActive = false;
+			this.VerifyMessageFilter();
+		}
+
+		private void OnHostFormActivate( object sender, EventArgs e )
+		{
+			this.isHostFormActive = true;
+			this.VerifyMessageFilter();
+		}
+
+		private void OnHostFormDeactivate( object sender, EventArgs e )
+		{
+			this.isHostFormActive = false;
+			this.VerifyMessageFilter();
+		}
+
+		// Adds the message filter while the host form is active, and removes it otherwise.
+		private void VerifyMessageFilter()
+		{
+			if ( this.isHostFormActive == this.messageFilterActive )
+				return;
+
+			this.messageFilterActive = this.isHostFormActive;
+
+			if ( this.messageFilterActive )
+				Application.AddMessageFilter( this );
+			else
+				Application.RemoveMessageFilter( this );
+		}
+
+		#endregion //Navigator
 
 		#region Pane operations
 
@@ -1484,6 +1618,7 @@ namespace Infragistics.Win.UltraWinDock
 			try
 			{
 				this.hostControl.RightToLeftChanged -= this.OnHostRightToLeftChanged;
+				this.UnhookHostControlForm();
 				this.parentManager.Dispose();
 				this.parentManager = null;
 
