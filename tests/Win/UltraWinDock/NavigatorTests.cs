@@ -157,12 +157,15 @@ namespace Tests.Win.UltraWinDock
 		[Fact]
 		public void NothingShowsWhenBeforeNavigatorDisplayedIsCancelledOrTheNavigatorShowsAlready()
 		{
-			this.manager.BeforeNavigatorDisplayed += delegate( object sender, System.ComponentModel.CancelEventArgs e ) { e.Cancel = this.events.Count == 1; };
+			bool cancel = true;
+			this.manager.BeforeNavigatorDisplayed += delegate( object sender, System.ComponentModel.CancelEventArgs e ) { e.Cancel = cancel; };
 			this.manager.ShowNavigator();
 			Pump();
 			Assert.Null( Navigator() );
 			Assert.Equal( new[] { "Before" }, this.events );
 
+			// A second call while the navigator shows does nothing.
+			cancel = false;
 			this.manager.ShowNavigator();
 			this.manager.ShowNavigator();
 			Pump();
@@ -231,6 +234,33 @@ namespace Tests.Win.UltraWinDock
 			// A handler's text is the one laid out.
 			this.manager.InitializeNavigatorItem += delegate( object sender, NavigatorItemEventArgs e ) { e.Text = e.Pane == this.output ? new string( 'W', 60 ) : e.Text; };
 			Assert.True( this.ShowAndClose().Width > paneColumn.Width + 200 );
+		}
+
+		[Fact]
+		public void TheNavigatorIsDrawnWithTheAppearancesOfItsSettings()
+		{
+			NavigatorSettings settings = this.manager.NavigatorSettings;
+			settings.Appearance.BackColor = Color.LightYellow;
+			settings.SelectedItemAppearance.BackColor = Color.DarkGreen;
+			settings.IsItemIconVisibleInHeader = Infragistics.Win.DefaultableBoolean.True;
+			settings.ItemDescriptionLocation = NavigatorItemDescriptionLocation.None;
+			settings.MaxItemsPerColumn = 1;
+			this.solution.Activate();
+			this.manager.ShowNavigator();
+			Pump();
+
+			// The navigator's back colour is its background's, not the header's; the selected item,
+			// the first at the bottom left, has its own.
+			NavigatorForm navigator = Navigator();
+			using ( Bitmap bitmap = new Bitmap( navigator.Width, navigator.Height ) )
+			{
+				navigator.DrawToBitmap( bitmap, new Rectangle( Point.Empty, navigator.Size ) );
+				Assert.Equal( SystemColors.ActiveCaption.ToArgb(), bitmap.GetPixel( 3, 3 ).ToArgb() );
+				Assert.Equal( Color.LightYellow.ToArgb(), bitmap.GetPixel( 3, navigator.Height - 3 ).ToArgb() );
+				Assert.Equal( Color.DarkGreen.ToArgb(), bitmap.GetPixel( 14, navigator.Height - 14 ).ToArgb() );
+			}
+
+			XInput.Key( navigator, Keys.Escape, true );
 		}
 
 		private Size ShowAndClose()
