@@ -40,19 +40,13 @@ namespace Tests.Win.UltraWinDock
 				this.documents.Add( document );
 			}
 
-			Pump();
+			Desktop.Pump();
 		}
 
 		public void Dispose()
 		{
 			this.manager.Dispose();
 			this.form.Dispose();
-		}
-
-		private static void Pump()
-		{
-			for ( int i = 0; i < 5; i++ )
-				Application.DoEvents();
 		}
 
 		private static NavigatorForm Navigator()
@@ -70,14 +64,14 @@ namespace Tests.Win.UltraWinDock
 		private void PressCtrlTab( bool shift = false )
 		{
 			Keys modifiers = Keys.Control | ( shift ? Keys.Shift : Keys.None );
-			XInput.Key( this.form, Keys.ControlKey, true );
+			Desktop.Key( this.form, Keys.ControlKey, true );
 			if ( shift )
-				XInput.Key( this.form, Keys.ShiftKey, true, Keys.Control );
+				Desktop.Key( this.form, Keys.ShiftKey, true, Keys.Control );
 
-			XInput.Key( this.form, Keys.Tab, true, modifiers );
-			XInput.Key( this.form, Keys.Tab, false, modifiers );
+			Desktop.Key( this.form, Keys.Tab, true, modifiers );
+			Desktop.Key( this.form, Keys.Tab, false, modifiers );
 			if ( shift )
-				XInput.Key( this.form, Keys.ShiftKey, false, modifiers );
+				Desktop.Key( this.form, Keys.ShiftKey, false, modifiers );
 		}
 
 		[Fact]
@@ -85,7 +79,7 @@ namespace Tests.Win.UltraWinDock
 		{
 			this.solution.Activate();
 			this.manager.ShowNavigator();
-			Pump();
+			Desktop.Pump();
 
 			NavigatorForm navigator = Navigator();
 			Assert.Same( this.form, navigator.Owner );
@@ -93,20 +87,20 @@ namespace Tests.Win.UltraWinDock
 
 			// With Ctrl held, Tab selects the second pane; releasing Ctrl chooses it.
 			this.events.Clear();
-			XInput.Key( navigator, Keys.ControlKey, true );
-			XInput.Key( navigator, Keys.Tab, true, Keys.Control );
-			XInput.Key( navigator, Keys.ControlKey, false, Keys.Control );
+			Desktop.Key( navigator, Keys.ControlKey, true );
+			Desktop.Key( navigator, Keys.Tab, true, Keys.Control );
+			Desktop.Key( navigator, Keys.ControlKey, false, Keys.Control );
 			Assert.Equal( new[] { "Description List", "After" }, this.events );
 			Assert.Same( this.list, this.manager.ActivePane );
 			Assert.True( navigator.IsDisposed );
 
 			// The arrow to the right selects the MDI child form of the same row.
 			this.manager.ShowNavigator();
-			Pump();
+			Desktop.Pump();
 			this.events.Clear();
-			XInput.Key( Navigator(), Keys.ControlKey, true );
-			XInput.Key( Navigator(), Keys.Right, true, Keys.Control );
-			XInput.Key( Navigator(), Keys.ControlKey, false, Keys.Control );
+			Desktop.Key( Navigator(), Keys.ControlKey, true );
+			Desktop.Key( Navigator(), Keys.Right, true, Keys.Control );
+			Desktop.Key( Navigator(), Keys.ControlKey, false, Keys.Control );
 			Assert.Equal( new[] { "Description Document2", "After" }, this.events );
 			Assert.Same( this.documents[ 1 ], this.form.ActiveMdiChild );
 		}
@@ -116,21 +110,21 @@ namespace Tests.Win.UltraWinDock
 		{
 			// The host form is not active yet.
 			this.PressCtrlTab();
-			XInput.Key( this.form, Keys.ControlKey, false, Keys.Control );
+			Desktop.Key( this.form, Keys.ControlKey, false, Keys.Control );
 			Assert.Empty( this.events );
 
 			// Ctrl+Tab moves the selection on from the active pane, Shift+Ctrl+Tab back from it.
-			XInput.Activate( this.form );
+			Desktop.Activate( this.form );
 			this.list.Activate();
 			this.PressCtrlTab();
 			Assert.NotNull( Navigator() );
 			Assert.Equal( new[] { "Description List", "Description Output" }, this.events.GetRange( 7, 2 ) );
-			XInput.Key( Navigator(), Keys.ControlKey, false, Keys.Control );
+			Desktop.Key( Navigator(), Keys.ControlKey, false, Keys.Control );
 			Assert.Same( this.output, this.manager.ActivePane );
 
 			this.events.Clear();
 			this.PressCtrlTab( true );
-			XInput.Key( Navigator(), Keys.ControlKey, false, Keys.Control );
+			Desktop.Key( Navigator(), Keys.ControlKey, false, Keys.Control );
 			Assert.Equal( new[] { "Description Output", "Description List", "After" }, this.events.GetRange( 7, 3 ) );
 			Assert.Same( this.list, this.manager.ActivePane );
 
@@ -138,19 +132,19 @@ namespace Tests.Win.UltraWinDock
 			this.events.Clear();
 			this.manager.NavigatorSettings.Enabled = false;
 			this.PressCtrlTab();
-			XInput.Key( this.form, Keys.ControlKey, false, Keys.Control );
+			Desktop.Key( this.form, Keys.ControlKey, false, Keys.Control );
 			Assert.Empty( this.events );
 			this.manager.ShowNavigator();
-			Pump();
+			Desktop.Pump();
 			Assert.NotNull( Navigator() );
-			XInput.Key( Navigator(), Keys.Escape, true );
+			Desktop.Key( Navigator(), Keys.Escape, true );
 
 			// Once the host form is no longer active, Ctrl+Tab shows nothing.
 			this.manager.NavigatorSettings.Enabled = true;
-			XInput.Activate( null );
+			Desktop.Activate( null );
 			this.events.Clear();
 			this.PressCtrlTab();
-			XInput.Key( this.form, Keys.ControlKey, false, Keys.Control );
+			Desktop.Key( this.form, Keys.ControlKey, false, Keys.Control );
 			Assert.Empty( this.events );
 		}
 
@@ -160,7 +154,7 @@ namespace Tests.Win.UltraWinDock
 			bool cancel = true;
 			this.manager.BeforeNavigatorDisplayed += delegate( object sender, System.ComponentModel.CancelEventArgs e ) { e.Cancel = cancel; };
 			this.manager.ShowNavigator();
-			Pump();
+			Desktop.Pump();
 			Assert.Null( Navigator() );
 			Assert.Equal( new[] { "Before" }, this.events );
 
@@ -168,10 +162,10 @@ namespace Tests.Win.UltraWinDock
 			cancel = false;
 			this.manager.ShowNavigator();
 			this.manager.ShowNavigator();
-			Pump();
+			Desktop.Pump();
 			Assert.Equal( 2, this.events.FindAll( e => e == "Before" ).Count );
 			Assert.NotNull( Navigator() );
-			XInput.Key( Navigator(), Keys.Escape, true );
+			Desktop.Key( Navigator(), Keys.Escape, true );
 		}
 
 		[Fact]
@@ -179,9 +173,9 @@ namespace Tests.Win.UltraWinDock
 		{
 			this.list.Activate();
 			this.manager.ShowNavigator();
-			Pump();
-			XInput.Key( Navigator(), Keys.Tab, true );
-			XInput.Key( Navigator(), Keys.Escape, true );
+			Desktop.Pump();
+			Desktop.Key( Navigator(), Keys.Tab, true );
+			Desktop.Key( Navigator(), Keys.Escape, true );
 			Assert.Null( Navigator() );
 			Assert.Equal( "After", this.events[ this.events.Count - 1 ] );
 			Assert.Same( this.list, this.manager.ActivePane );
@@ -191,9 +185,9 @@ namespace Tests.Win.UltraWinDock
 			this.manager.NavigatorSettings.ItemDescriptionLocation = NavigatorItemDescriptionLocation.None;
 			this.manager.NavigatorSettings.MaxItemsPerColumn = 1;
 			this.manager.ShowNavigator();
-			Pump();
+			Desktop.Pump();
 			NavigatorForm navigator = Navigator();
-			XInput.Click( navigator, new Point( 14, navigator.ClientSize.Height - 14 ) );
+			Desktop.Click( navigator, new Point( 14, navigator.ClientSize.Height - 14 ) );
 			Assert.Null( Navigator() );
 			Assert.Same( this.solution, this.manager.ActivePane );
 		}
@@ -247,7 +241,7 @@ namespace Tests.Win.UltraWinDock
 			settings.MaxItemsPerColumn = 1;
 			this.solution.Activate();
 			this.manager.ShowNavigator();
-			Pump();
+			Desktop.Pump();
 
 			// The navigator's back colour is its background's, not the header's; the selected item,
 			// the first at the bottom left, has its own.
@@ -260,16 +254,16 @@ namespace Tests.Win.UltraWinDock
 				Assert.Equal( Color.DarkGreen.ToArgb(), bitmap.GetPixel( 14, navigator.Height - 14 ).ToArgb() );
 			}
 
-			XInput.Key( navigator, Keys.Escape, true );
+			Desktop.Key( navigator, Keys.Escape, true );
 		}
 
 		private Size ShowAndClose()
 		{
 			this.manager.ShowNavigator();
-			Pump();
+			Desktop.Pump();
 			NavigatorForm navigator = Navigator();
 			Size size = navigator.ClientSize;
-			XInput.Key( navigator, Keys.Escape, true );
+			Desktop.Key( navigator, Keys.Escape, true );
 			return size;
 		}
 	}
