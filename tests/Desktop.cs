@@ -116,20 +116,32 @@ namespace Tests
 			} );
 		}
 
-		// Moves the pointer to the point of the window and clicks the left button there.
-		public static void Click( Control window, Point point )
+		// Moves the pointer to the point of the window and clicks the left button there, once or
+		// twice in a row.
+		public static void Click( Control window, Point point, int clicks = 1 )
 		{
 			MoveTo( window, point );
 			Send( display =>
 			{
-				XInputEvent e = NewEvent( display, window, ButtonPress, point, 0 );
-				e.detail = 1;
-				XSendEvent( display, window.Handle, false, IntPtr.Zero, ref e );
-
-				e.type = ButtonRelease;
-				e.state = Button1Mask;
-				XSendEvent( display, window.Handle, false, IntPtr.Zero, ref e );
+				for ( int i = 0; i < clicks; i++ )
+				{
+					SendButton( display, window, point, true );
+					SendButton( display, window, point, false );
+				}
 			} );
+		}
+
+		// Presses (down) or releases the left button at the point of the window, where the pointer is.
+		public static void Button( Control window, Point point, bool down )
+		{
+			Send( display => SendButton( display, window, point, down ) );
+		}
+
+		private static void SendButton( IntPtr display, Control window, Point point, bool down )
+		{
+			XInputEvent e = NewEvent( display, window, down ? ButtonPress : ButtonRelease, point, down ? 0 : Button1Mask );
+			e.detail = 1;
+			XSendEvent( display, window.Handle, false, IntPtr.Zero, ref e );
 		}
 
 		private static XInputEvent NewEvent( IntPtr display, Control window, int type, Point point, int state )
@@ -142,6 +154,7 @@ namespace Tests
 				display = display,
 				window = window.Handle,
 				root = XDefaultRootWindow( display ),
+				time = (IntPtr)Environment.TickCount,
 				x = point.X,
 				y = point.Y,
 				x_root = screen.X,

@@ -110,12 +110,12 @@ namespace Infragistics.Win
 		#region FillReversibleFrame
 
 		/// <summary>
-		/// Inverts the rectangle, given in the control's client coordinates, on the screen; a second
+		/// Inverts the rectangle, given in screen coordinates, over the control's window; a second
 		/// call restores it.
 		/// </summary>
 		internal static void FillReversibleFrame( Rectangle rect, Control control )
 		{
-			ControlPaint.FillReversibleRectangle( control.RectangleToScreen( rect ), Color.Black );
+			ControlPaint.FillReversibleRectangle( rect, Color.Black );
 		}
 
 		#endregion //FillReversibleFrame

@@ -132,8 +132,11 @@ namespace Infragistics.Win.UltraWinDock
 			if ( pane == null || pane.Manager == null )
 				return false;
 
+			// The caption takes a left press, so that a double click reaches it; the drag manager
+			// may drag the pane from it.
 			pane.Activate();
-			return pane.Manager.DragManager.ProcessMouseDown( this, e );
+			pane.Manager.DragManager.ProcessMouseDown( this, e );
+			return e.Button == MouseButtons.Left;
 		}
 
 		#endregion //Methods

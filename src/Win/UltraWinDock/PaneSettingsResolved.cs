@@ -32,6 +32,9 @@ namespace Infragistics.Win.UltraWinDock
 		/// <summary>Whether the pane can be closed.</summary>
 		public DefaultableBoolean AllowClose => this.Resolve( s => s.AllowClose );
 
+		/// <summary>Whether the pane can be dragged by its caption.</summary>
+		public DefaultableBoolean AllowDragging => this.Resolve( s => s.AllowDragging );
+
 		/// <summary>Whether the pane can float.</summary>
 		public DefaultableBoolean AllowFloating => this.Resolve( s => s.AllowFloating );
 

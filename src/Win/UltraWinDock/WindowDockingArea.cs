@@ -74,11 +74,44 @@ namespace Infragistics.Win.UltraWinDock
 		}
 
 		/// <summary>
-		/// The dock area's element fills the window.
+		/// The dock area's element fills the window but for the splitter bar on its inner edge.
 		/// </summary>
 		protected override void PositionElements( UIElement root )
 		{
+			Rectangle rect = root.Rect;
+			Rectangle bar = rect;
+			int width = this.Manager.SplitterBarWidth;
+
+			switch ( this.pane.DockedLocation )
+			{
+				case DockedLocation.DockedLeft:
+					bar.X = rect.Right - width;
+					bar.Width = width;
+					rect.Width -= width;
+					break;
+				case DockedLocation.DockedRight:
+					bar.Width = width;
+					rect.X += width;
+					rect.Width -= width;
+					break;
+				case DockedLocation.DockedTop:
+					bar.Y = rect.Bottom - width;
+					bar.Height = width;
+					rect.Height -= width;
+					break;
+				default:
+					bar.Height = width;
+					rect.Y += width;
+					rect.Height -= width;
+					break;
+			}
+
 			this.PositionPaneElement( root, this.pane );
+			root.ChildElements[ 0 ].Rect = rect;
+
+			DockAreaSplitterUIElement splitter = new DockAreaSplitterUIElement( root, this.pane );
+			splitter.Rect = bar;
+			root.ChildElements.Add( splitter );
 		}
 
 		#endregion //Methods

@@ -132,7 +132,7 @@ namespace Tests.Win.UltraWinDock
 			// An unpinned pane has its tab in the unpinned tab area instead.
 			this.find.Unpin();
 			Desktop.Pump();
-			Assert.Equal( 1, Find( window.MainUIElement, e => e is TabRowUIElement ).ChildElements.Count );
+			Assert.Single( Find( window.MainUIElement, e => e is TabRowUIElement ).ChildElements );
 		}
 
 		[Fact]
