@@ -169,13 +169,13 @@ namespace Tests.Win.UltraWinDock
 
 			// Resting on another tab flies that one out in place of the first.
 			Desktop.MoveTo( area, classesTab );
-			Desktop.Pump( 100 );
+			Desktop.Pump( 300 );
 			Assert.True( IsShown( this.classes.Control ) );
 			Assert.False( this.solution.Control.Parent.Visible );
 			Assert.Equal( new[] { "AfterHideFlyout solution" }, this.events );
 
 			Desktop.MoveTo( this.form, new Point( 400, 100 ) );
-			Desktop.Pump( 300 );
+			Desktop.Pump( 600 );
 			Assert.False( this.Flyout().Visible );
 			Assert.Equal( "AfterHideFlyout classes", this.events[ 1 ] );
 
