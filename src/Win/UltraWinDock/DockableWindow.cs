@@ -48,17 +48,7 @@ namespace Infragistics.Win.UltraWinDock
 		/// </summary>
 		internal override void SyncLayout()
 		{
-			Control control = this.pane.Control;
-
-			if ( control != null && control.Parent != this )
-			{
-				this.Controls.Add( control );
-				control.Dock = DockStyle.Fill;
-			}
-
-			if ( control != null )
-				control.Visible = true;
-
+			Utilities.HoldControl( this, this.pane.Control );
 			base.SyncLayout();
 		}
 
@@ -102,11 +92,7 @@ namespace Infragistics.Win.UltraWinDock
 		/// </summary>
 		internal override void Release()
 		{
-			if ( this.pane.Control != null && this.pane.Control.Parent == this )
-			{
-				this.pane.Control.Visible = false;
-				this.Controls.Remove( this.pane.Control );
-			}
+			Utilities.ReleaseControl( this, this.pane.Control );
 
 			base.Release();
 		}

@@ -30,16 +30,7 @@ namespace Infragistics.Win.UltraWinDock
 		/// </summary>
 		internal void SyncLayout()
 		{
-			Control control = this.pane.Control;
-
-			if ( control != null && control.Parent != this )
-			{
-				this.Controls.Add( control );
-				control.Dock = DockStyle.Fill;
-			}
-
-			if ( control != null )
-				control.Visible = true;
+			Utilities.HoldControl( this, this.pane.Control );
 		}
 
 		/// <summary>
@@ -47,11 +38,7 @@ namespace Infragistics.Win.UltraWinDock
 		/// </summary>
 		internal void ReleaseControl()
 		{
-			if ( this.pane.Control != null && this.pane.Control.Parent == this )
-			{
-				this.pane.Control.Visible = false;
-				this.Controls.Remove( this.pane.Control );
-			}
+			Utilities.ReleaseControl( this, this.pane.Control );
 		}
 
 		/// <summary>

@@ -35,6 +35,39 @@ namespace Infragistics.Win.UltraWinDock
 
 		#endregion //TabManagerChangeType
 
+		#region HoldControl and ReleaseControl
+
+		/// <summary>
+		/// Moves the pane's control into the holder, filling it, and shows it.
+		/// </summary>
+		internal static void HoldControl( Control holder, Control control )
+		{
+			if ( control == null )
+				return;
+
+			if ( control.Parent != holder )
+			{
+				holder.Controls.Add( control );
+				control.Dock = DockStyle.Fill;
+			}
+
+			control.Visible = true;
+		}
+
+		/// <summary>
+		/// Takes the pane's control out of the holder, hidden, so that the holder's disposal spares it.
+		/// </summary>
+		internal static void ReleaseControl( Control holder, Control control )
+		{
+			if ( control != null && control.Parent == holder )
+			{
+				control.Visible = false;
+				holder.Controls.Remove( control );
+			}
+		}
+
+		#endregion //HoldControl and ReleaseControl
+
 		#region GetTabChangeType
 
 		/// <summary>

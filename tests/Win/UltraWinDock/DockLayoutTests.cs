@@ -47,12 +47,6 @@ namespace Tests.Win.UltraWinDock
 			this.form.Dispose();
 		}
 
-		private static bool IsShown( Control control )
-		{
-			return !control.IsDisposed && control.Visible && control.Parent is DockableWindow && control.Parent.Visible
-				&& control.Width > 0 && control.Height > 0;
-		}
-
 		private Form FloatingForm()
 		{
 			foreach ( Form form in Application.OpenForms )
@@ -68,7 +62,7 @@ namespace Tests.Win.UltraWinDock
 		public void ALayoutBuiltFromDockAreasShowsItsControlsBesideTheClientAndKeepsThemWhenClosed()
 		{
 			Assert.Equal( new[] { this.solution, this.list, this.output }, new[] { this.manager.ControlPanes[ 0 ], this.manager.ControlPanes[ 1 ], this.manager.ControlPanes[ 2 ] } );
-			Assert.True( IsShown( this.solutionControl ) && IsShown( this.listControl ) && IsShown( this.outputControl ) );
+			Assert.True( DockManagers.IsShown( this.solutionControl ) && DockManagers.IsShown( this.listControl ) && DockManagers.IsShown( this.outputControl ) );
 			Assert.Equal( this.solutionControl.Parent.ClientSize, this.solutionControl.Size );
 
 			// The left area runs the whole height, the bottom one takes the rest of the width.
@@ -87,7 +81,7 @@ namespace Tests.Win.UltraWinDock
 
 			this.list.Show();
 			Desktop.Pump();
-			Assert.True( IsShown( this.listControl ) );
+			Assert.True( DockManagers.IsShown( this.listControl ) );
 			Assert.False( this.solutionControl.Visible );
 		}
 
@@ -113,7 +107,7 @@ namespace Tests.Win.UltraWinDock
 			Assert.Equal( DockedLocation.DockedLeft, area.DockedLocation );
 			Assert.Same( this.solutionControl, ( (DockableControlPane)area.Panes[ 0 ] ).Control );
 			Assert.Equal( DockedLocation.DockedBottom, this.manager.ControlPanes[ 2 ].DockAreaPane.DockedLocation );
-			Assert.True( IsShown( this.solutionControl ) && IsShown( this.listControl ) && IsShown( this.outputControl ) );
+			Assert.True( DockManagers.IsShown( this.solutionControl ) && DockManagers.IsShown( this.listControl ) && DockManagers.IsShown( this.outputControl ) );
 			Assert.Null( this.FloatingForm() );
 		}
 
@@ -125,7 +119,7 @@ namespace Tests.Win.UltraWinDock
 			Desktop.Pump();
 			Form floating = this.FloatingForm();
 			Assert.Same( floating, this.solutionControl.FindForm() );
-			Assert.True( IsShown( this.solutionControl ) );
+			Assert.True( DockManagers.IsShown( this.solutionControl ) );
 			floating.Size = new Size( 420, 330 );
 			Assert.Equal( new Size( 420, 330 ), this.solution.DockAreaPane.Size );
 
@@ -133,7 +127,7 @@ namespace Tests.Win.UltraWinDock
 			Desktop.Pump();
 			Assert.Same( this.left, this.solution.Parent );
 			Assert.Equal( docked, this.solution.Element.Rect );
-			Assert.True( IsShown( this.solutionControl ) );
+			Assert.True( DockManagers.IsShown( this.solutionControl ) );
 
 			this.solution.ToggleDockState();
 			Desktop.Pump();
@@ -154,7 +148,7 @@ namespace Tests.Win.UltraWinDock
 			Desktop.Pump();
 			Assert.Equal( DockedLocation.DockedTop, this.solution.DockAreaPane.DockedLocation );
 			Assert.Null( this.FloatingForm() );
-			Assert.True( IsShown( this.solutionControl ) && IsShown( this.outputControl ) );
+			Assert.True( DockManagers.IsShown( this.solutionControl ) && DockManagers.IsShown( this.outputControl ) );
 
 			// Floating anew leaves the old floating area to no pane, and it goes.
 			this.solution.Float();
@@ -171,13 +165,13 @@ namespace Tests.Win.UltraWinDock
 			Assert.False( this.listControl.Visible );
 			Assert.Equal( captionAndBorders, this.list.Element.Rect.Height );
 			Assert.Equal( 420 - captionAndBorders - this.manager.SplitterBarWidth, this.solution.Element.Rect.Height );
-			Assert.True( IsShown( this.solutionControl ) );
+			Assert.True( DockManagers.IsShown( this.solutionControl ) );
 
 			this.solution.Maximized = false;
 			this.solution.Minimized = true;
 			Desktop.Pump();
 			Assert.False( this.solutionControl.Parent.Visible );
-			Assert.True( IsShown( this.listControl ) );
+			Assert.True( DockManagers.IsShown( this.listControl ) );
 			Assert.Equal( this.solution.ContentsMargins.Top + this.solution.ContentsMargins.Bottom, this.solution.Element.Rect.Height );
 		}
 

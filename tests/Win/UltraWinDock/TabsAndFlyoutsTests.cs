@@ -47,11 +47,6 @@ namespace Tests.Win.UltraWinDock
 			this.form.Dispose();
 		}
 
-		private static bool IsShown( Control control )
-		{
-			return control.Visible && control.Parent is DockableWindow && control.Parent.Visible && control.Height > 0;
-		}
-
 		// The first element of the tree that matches.
 		private static UIElement Find( UIElement element, Predicate<UIElement> match )
 		{
@@ -112,7 +107,7 @@ namespace Tests.Win.UltraWinDock
 
 			Desktop.Click( window, Centre( Find( row, e => e.PrimaryContext == this.errors ) ) );
 			Assert.Same( this.errors, this.tabs.SelectedTabPane );
-			Assert.True( IsShown( this.errors.Control ) );
+			Assert.True( DockManagers.IsShown( this.errors.Control ) );
 			Assert.False( this.output.Control.Visible || this.find.Control.Visible );
 
 			// The close buttons are on the tabs when the group's settings say so.
@@ -152,13 +147,13 @@ namespace Tests.Win.UltraWinDock
 			cancel = false;
 			Desktop.Click( area, solutionTab );
 			Assert.True( this.Flyout().Visible );
-			Assert.True( IsShown( this.solution.Control ) );
+			Assert.True( DockManagers.IsShown( this.solution.Control ) );
 			Assert.Same( this.solution, this.manager.ActivePane );
 
 			// The area it came from lays out again without hiding it.
 			this.classes.Text = "Types";
 			Desktop.Pump();
-			Assert.True( IsShown( this.solution.Control ) );
+			Assert.True( DockManagers.IsShown( this.solution.Control ) );
 
 			this.classes.Unpin();
 			Desktop.Pump();
@@ -170,7 +165,7 @@ namespace Tests.Win.UltraWinDock
 			// Resting on another tab flies that one out in place of the first.
 			Desktop.MoveTo( area, classesTab );
 			Desktop.Pump( 300 );
-			Assert.True( IsShown( this.classes.Control ) );
+			Assert.True( DockManagers.IsShown( this.classes.Control ) );
 			Assert.False( this.solution.Control.Parent.Visible );
 			Assert.Equal( new[] { "AfterHideFlyout solution" }, this.events );
 
@@ -186,7 +181,7 @@ namespace Tests.Win.UltraWinDock
 			Assert.Same( this.left, this.solution.Parent );
 			Assert.False( flyout.Visible );
 			Desktop.Pump();
-			Assert.True( IsShown( this.solution.Control ) );
+			Assert.True( DockManagers.IsShown( this.solution.Control ) );
 			Assert.Same( this.left.Container, this.solution.Control.Parent.Parent );
 		}
 
