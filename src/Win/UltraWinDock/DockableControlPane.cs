@@ -209,7 +209,7 @@ namespace Infragistics.Win.UltraWinDock
 
 		/// <summary>
 		/// Hides the control and the window that holds it, unless the window is flown out: the
-		/// flyout shows and hides its own pane.
+		/// flyout shows and hides its own pane. A control held by the pane's MDI child form stays.
 		/// </summary>
 		protected internal override void HideControls()
 		{
@@ -217,7 +217,7 @@ namespace Infragistics.Win.UltraWinDock
 			if ( window != null && window.Parent is AutoHideControl )
 				return;
 
-			if ( this.control != null )
+			if ( this.control != null && !( this.control.Parent is MdiChildFormBase ) )
 				this.control.Visible = false;
 
 			if ( window != null )

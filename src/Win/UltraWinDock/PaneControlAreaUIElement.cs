@@ -85,7 +85,8 @@ namespace Infragistics.Win.UltraWinDock
 
 		// Children side by side (vertical split) or stacked (horizontal split), with a splitter bar
 		// between each two. A minimized child, as is every child beside a maximized one, keeps only
-		// its caption; the others share the rest in proportion to their sizes.
+		// its caption; the others share the rest in proportion to their sizes, each held within its
+		// minimum and maximum size as far as the space allows.
 		private void PositionSplitChildren( DockableGroupPane group, List<DockablePaneBase> visible, Rectangle rect, Dictionary<DockablePaneBase, PaneUIElement> oldElements )
 		{
 			bool horizontal = group.ChildPaneStyle == ChildPaneStyle.VerticalSplit;
@@ -93,8 +94,7 @@ namespace Infragistics.Win.UltraWinDock
 			int available = ( horizontal ? rect.Width : rect.Height ) - splitter * ( visible.Count - 1 );
 
 			int[] extents = new int[ visible.Count ];
-			int total = 0;
-			int last = -1;
+			bool[] held = new bool[ visible.Count ];
 			for ( int i = 0; i < visible.Count; i++ )
 			{
 				DockablePaneBase child = visible[ i ];
@@ -104,26 +104,64 @@ namespace Infragistics.Win.UltraWinDock
 					Margins margins = child.ContentsMargins;
 					extents[ i ] = horizontal ? margins.Left + margins.Right : margins.Top + margins.Bottom;
 					available -= extents[ i ];
+					held[ i ] = true;
 					child.HideControls();
-				}
-				else
-				{
-					extents[ i ] = -1;
-					total += Math.Max( 1, horizontal ? child.Size.Width : child.Size.Height );
-					last = i;
 				}
 			}
 
 			available = Math.Max( 0, available );
-			int remaining = available;
-			for ( int i = 0; i < visible.Count; i++ )
-			{
-				if ( extents[ i ] >= 0 )
-					continue;
 
-				DockablePaneBase child = visible[ i ];
-				extents[ i ] = i == last ? remaining : (int)( (long)available * Math.Max( 1, horizontal ? child.Size.Width : child.Size.Height ) / total );
-				remaining -= extents[ i ];
+			// The children not held share what the held ones leave; a share outside a child's limits
+			// holds that child at the limit, and the others share again.
+			for ( bool changed = true; changed; )
+			{
+				changed = false;
+				int remaining = available;
+				long total = 0;
+				int last = -1;
+				for ( int i = 0; i < visible.Count; i++ )
+				{
+					if ( visible[ i ].MinimizedResolved )
+						continue;
+
+					if ( held[ i ] )
+						remaining -= extents[ i ];
+					else
+					{
+						total += Weight( visible[ i ], horizontal );
+						last = i;
+					}
+				}
+
+				remaining = Math.Max( 0, remaining );
+				int rest = remaining;
+				for ( int i = 0; i <= last; i++ )
+				{
+					if ( held[ i ] )
+						continue;
+
+					extents[ i ] = i == last ? rest : (int)( remaining * Weight( visible[ i ], horizontal ) / total );
+					rest -= extents[ i ];
+				}
+
+				for ( int i = 0; i <= last; i++ )
+				{
+					if ( held[ i ] )
+						continue;
+
+					Size minimum = visible[ i ].MinimumSizeResolved;
+					Size maximum = visible[ i ].MaximumSizeResolved;
+					int min = horizontal ? minimum.Width : minimum.Height;
+					int max = horizontal ? maximum.Width : maximum.Height;
+					int limit = extents[ i ] < min ? min : ( max > min && extents[ i ] > max ? max : -1 );
+
+					if ( limit < 0 )
+						continue;
+
+					extents[ i ] = Math.Min( limit, Math.Max( 0, remaining ) );
+					remaining -= extents[ i ];
+					held[ i ] = changed = true;
+				}
 			}
 
 			int offset = horizontal ? rect.X : rect.Y;
@@ -146,6 +184,11 @@ namespace Infragistics.Win.UltraWinDock
 					offset += splitter;
 				}
 			}
+		}
+
+		private static long Weight( DockablePaneBase child, bool horizontal )
+		{
+			return Math.Max( 1, horizontal ? child.Size.Width : child.Size.Height );
 		}
 
 		// The selected child takes the area; in a sliding group every child keeps its header.

@@ -176,6 +176,25 @@ namespace Tests.Win.UltraWinDock
 		}
 
 		[Fact]
+		public void ASplitGroupHoldsEachPaneWithinItsMinimumAndMaximumSize()
+		{
+			int splitter = this.manager.SplitterBarWidth;
+
+			this.solution.Size = new Size( 100, 300 );
+			this.list.MinimumSize = new Size( 0, 120 );
+			this.list.Size = new Size( 100, 30 );
+			Desktop.Pump();
+			Assert.Equal( 120, this.list.Element.Rect.Height );
+			Assert.Equal( 420 - 120 - splitter, this.solution.Element.Rect.Height );
+
+			this.list.MaximumSize = new Size( 100, 150 );
+			this.list.Size = new Size( 100, 3000 );
+			Desktop.Pump();
+			Assert.Equal( 150, this.list.Element.Rect.Height );
+			Assert.Equal( 420 - 150 - splitter, this.solution.Element.Rect.Height );
+		}
+
+		[Fact]
 		public void RepositioningMovesAPaneAndItsControl()
 		{
 			this.output.RepositionToGroup( this.left, 0 );

@@ -116,6 +116,23 @@ namespace Tests.Win.UltraWinDock
 		}
 
 		[Fact]
+		public void APaneMadeAnMdiChildAfterTheHostShowsShowsItsControlBesideItsDockedSibling()
+		{
+			this.ShowHost();
+			this.output.IsMdiChild = true;
+			Desktop.Pump();
+			MdiChildFormBase child = (MdiChildFormBase)Assert.Single( this.manager.MdiChildForms );
+			Assert.Same( child, this.outputControl.Parent );
+			Assert.True( child.Visible && this.outputControl.Visible );
+			Assert.True( DockManagers.IsShown( this.solutionControl ) );
+
+			this.output.IsMdiChild = false;
+			Desktop.Pump();
+			Assert.IsType<DockableWindow>( this.outputControl.Parent );
+			Assert.True( DockManagers.IsShown( this.solutionControl ) || DockManagers.IsShown( this.outputControl ) );
+		}
+
+		[Fact]
 		public void AFloatingCaptionAndAnMdiChildFormShowTheDefaultMenuAndItsItemsAct()
 		{
 			this.ShowHost();
