@@ -309,7 +309,9 @@ namespace Infragistics.Win.UltraWinDock
 			get
 			{
 				if ( this.settings == null )
-					this.settings = new UltraDockManagerApplicationSettings( this, this.SettingsKey );
+					this.settings = this.Site == null
+						? new UltraDockManagerApplicationSettings( this.SettingsKey )
+						: new UltraDockManagerApplicationSettings( this, this.SettingsKey );
 
 				return this.settings;
 			}
@@ -881,9 +883,14 @@ namespace Infragistics.Win.UltraWinDock
 				this.formDeactivateHandler = this.OnHostFormDeactivate;
 			}
 
+			if ( this.formLoadHandler == null )
+				this.formLoadHandler = this.OnHostFormLoad;
+
 			this.hookedHostControlForm = form;
 			form.Activated += this.formActivateHandler;
 			form.Deactivate += this.formDeactivateHandler;
+			form.Load += this.formLoadHandler;
+			form.FormClosed += this.OnHostFormClosed;
 			this.isHostFormActive = Form.ActiveForm == form;
 			this.VerifyMessageFilter();
 		}
@@ -894,11 +901,32 @@ namespace Infragistics.Win.UltraWinDock
 			{
 				this.hookedHostControlForm.Activated -= this.formActivateHandler;
 				this.hookedHostControlForm.Deactivate -= this.formDeactivateHandler;
+				this.hookedHostControlForm.Load -= this.formLoadHandler;
+				this.hookedHostControlForm.FormClosed -= this.OnHostFormClosed;
 				this.hookedHostControlForm = null;
 			}
 
 			this.isHostFormActive = false;
 			this.VerifyMessageFilter();
+		}
+
+		// With SaveSettings, the layout comes from the component settings when the host form loads,
+		// and goes back to them once when it closes.
+		private void OnHostFormLoad( object sender, EventArgs e )
+		{
+			this.saveComponentSettingsAlreadyTriggered = false;
+
+			if ( this.SaveSettings )
+				this.LoadComponentSettings();
+		}
+
+		private void OnHostFormClosed( object sender, FormClosedEventArgs e )
+		{
+			if ( !this.SaveSettings || this.saveComponentSettingsAlreadyTriggered )
+				return;
+
+			this.saveComponentSettingsAlreadyTriggered = true;
+			this.SaveComponentSettings();
 		}
 
 		private void OnHostFormActivate( object sender, EventArgs e )

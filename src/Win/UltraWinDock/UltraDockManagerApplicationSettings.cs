@@ -16,6 +16,13 @@ namespace Infragistics.Win.UltraWinDock
 		}
 
 		/// <summary>
+		/// Creates the settings under the key, for an owner that has no site.
+		/// </summary>
+		public UltraDockManagerApplicationSettings( string settingsKey ) : base( settingsKey )
+		{
+		}
+
+		/// <summary>
 		/// The saved layout, as SOAP XML.
 		/// </summary>
 		[UserScopedSetting]
