@@ -483,7 +483,7 @@ namespace Infragistics.Win.UltraWinDock
 			this.DirtyUIElement();
 		}
 
-		private static int Extent( Size size, bool horizontal )
+		internal static int Extent( Size size, bool horizontal )
 		{
 			return horizontal ? size.Width : size.Height;
 		}

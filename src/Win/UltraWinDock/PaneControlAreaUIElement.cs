@@ -149,10 +149,8 @@ namespace Infragistics.Win.UltraWinDock
 					if ( held[ i ] )
 						continue;
 
-					Size minimum = visible[ i ].MinimumSizeResolved;
-					Size maximum = visible[ i ].MaximumSizeResolved;
-					int min = horizontal ? minimum.Width : minimum.Height;
-					int max = horizontal ? maximum.Width : maximum.Height;
+					int min = DockableGroupPane.Extent( visible[ i ].MinimumSizeResolved, horizontal );
+					int max = DockableGroupPane.Extent( visible[ i ].MaximumSizeResolved, horizontal );
 					int limit = extents[ i ] < min ? min : ( max > min && extents[ i ] > max ? max : -1 );
 
 					if ( limit < 0 )
@@ -188,7 +186,7 @@ namespace Infragistics.Win.UltraWinDock
 
 		private static long Weight( DockablePaneBase child, bool horizontal )
 		{
-			return Math.Max( 1, horizontal ? child.Size.Width : child.Size.Height );
+			return Math.Max( 1, DockableGroupPane.Extent( child.Size, horizontal ) );
 		}
 
 		// The selected child takes the area; in a sliding group every child keeps its header.
