@@ -2620,10 +2620,8 @@ namespace Infragistics.Win.UltraWinDock
         /// </summary>
         protected bool ShouldSerializeSize()
         {
-            // This compares the resolved Size, which is never Size.Empty once DefaultPaneSize is
-            // substituted, so with the base default of 100 x 100 this returns true even for an
-            // unset pane.
-            return this.Size != DefaultSize;
+            // The field, not the resolved Size, so an unset pane keeps its derived default size.
+            return this.size != DefaultSize;
         }
 
         /// <summary>
@@ -2675,23 +2673,23 @@ namespace Infragistics.Win.UltraWinDock
 				Size minSize = this.MinimumSize;
 				Size maxSize = this.MaximumSize;
 
-				// A limit of 0 or more is applied; a negative limit is ignored. The maximum
-				// applies only when it exceeds the minimum, so the default 0 x 0 maximum never
-				// clamps. Example: min 50, max 0, request 30 gives 50; min 50, max 200, request
-				// 300 gives 200.
-				if (minSize.Width >= 0 && newSize.Width < minSize.Width)
+				// Only the axes whose flag is set are clamped. A limit of 0 or more is applied; a
+				// negative limit is ignored. The maximum applies only when it exceeds the minimum,
+				// so the default 0 x 0 maximum never clamps. Example: min 50, max 0, request 30
+				// gives 50; min 50, max 200, request 300 gives 200.
+				if (width && minSize.Width >= 0 && newSize.Width < minSize.Width)
 					newSize.Width = minSize.Width;
 
-				if (maxSize.Width >= 0 && maxSize.Width > minSize.Width)
+				if (width && maxSize.Width >= 0 && maxSize.Width > minSize.Width)
 				{
 					if (newSize.Width > maxSize.Width)
 						newSize.Width = maxSize.Width;
 				}
 
-				if (minSize.Height >= 0 && newSize.Height < minSize.Height)
+				if (height && minSize.Height >= 0 && newSize.Height < minSize.Height)
 					newSize.Height = minSize.Height;
 
-				if (maxSize.Height >= 0 && maxSize.Height > minSize.Height)
+				if (height && maxSize.Height >= 0 && maxSize.Height > minSize.Height)
 				{
 					if (newSize.Height > maxSize.Height)
 						newSize.Height = maxSize.Height;
@@ -2800,7 +2798,7 @@ namespace Infragistics.Win.UltraWinDock
 				}
 
                 // Layout is suspended around the dock or float so the two steps trigger one layout
-                // pass. ResumeLayout is not in a finally, so an exception here leaves layout
+                // pass. ResumeLayout is in a finally, so an exception here does not leave layout
                 // suspended.
                 UltraDockManager manager = this.Manager;
 
@@ -2808,29 +2806,34 @@ namespace Infragistics.Win.UltraWinDock
                 if (manager != null)
                     manager.SuspendLayout();
 
-                DockedState ds = this.DockedState;
-
-                switch (ds)
+                try
                 {
-                    case DockedState.Floating:
-                        // Before switching, the size remembered for the target state is restored
-                        // on control panes, so each state keeps its own size. Group panes instead
-                        // use FloatingSize inside Float.
-                        if (this is DockableControlPane && false == this.DockedSize.IsEmpty)
-							this.size = this.DockedSize;
+                    DockedState ds = this.DockedState;
 
-                        this.Dock(true);
-                        break;
-                    case DockedState.Docked:
-						if (this is DockableControlPane && false == this.FloatingSize.IsEmpty)
-							this.size = this.FloatingSize;
+                    switch (ds)
+                    {
+                        case DockedState.Floating:
+                            // Before switching, the size remembered for the target state is restored
+                            // on control panes, so each state keeps its own size. Group panes instead
+                            // use FloatingSize inside Float.
+                            if (this is DockableControlPane && false == this.DockedSize.IsEmpty)
+								this.size = this.DockedSize;
 
-                        this.Float(true);
-                        break;
+                            this.Dock(true);
+                            break;
+                        case DockedState.Docked:
+							if (this is DockableControlPane && false == this.FloatingSize.IsEmpty)
+								this.size = this.FloatingSize;
+
+                            this.Float(true);
+                            break;
+                    }
                 }
-
-                if (manager != null)
-                    manager.ResumeLayout();
+                finally
+                {
+                    if (manager != null)
+                        manager.ResumeLayout();
+                }
 
                 this.Activate();
 

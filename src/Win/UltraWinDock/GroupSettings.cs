@@ -776,7 +776,7 @@ namespace Infragistics.Win.UltraWinDock
                 this.tabAreaAppearanceHolder = null;
             }
 
-            base.Dispose();
+            base.OnDispose();
         }
         #endregion // OnDispose
 

@@ -480,7 +480,7 @@ namespace Infragistics.Win.UltraWinDock
 				selectedItemAppearanceHolder = null;
 			}
 
-			base.Dispose();
+			base.OnDispose();
 		}
         #endregion // OnDispose
 		

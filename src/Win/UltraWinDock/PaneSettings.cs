@@ -2818,6 +2818,12 @@ namespace Infragistics.Win.UltraWinDock
 			else if ( this.HasVerticalCaptionGrabHandleAppearance 
 				&& propChange.Source == this.verticalCaptionGrabHandleAppearanceHolder.RootAppearance )
 				this.NotifyPropChange( PropertyIds.VerticalCaptionGrabHandleAppearance, propChange );
+			else if ( this.HasSelectedTabAppearance
+				&& propChange.Source == this.selectedTabAppearanceHolder.RootAppearance )
+				this.NotifyPropChange( PropertyIds.SelectedTabAppearance, propChange );
+			else if ( this.HasSelectedSlidingGroupAppearance
+				&& propChange.Source == this.selectedSlidingGroupAppearanceHolder.RootAppearance )
+				this.NotifyPropChange( PropertyIds.SelectedSlidingGroupAppearance, propChange );
 
 			// Only the first matching appearance is forwarded under its own property id. The base
 			// handler runs for every change, matched or not.
@@ -2919,6 +2925,8 @@ namespace Infragistics.Win.UltraWinDock
             // the field itself.
             DisposeAppearanceHolder(ref this.horizontalCaptionGrabHandleAppearanceHolder);
             DisposeAppearanceHolder(ref this.verticalCaptionGrabHandleAppearanceHolder);
+            DisposeAppearanceHolder(ref this.selectedTabAppearanceHolder);
+            DisposeAppearanceHolder(ref this.selectedSlidingGroupAppearanceHolder);
 
             if (null != this.appearanceHolder)
             {
@@ -2927,8 +2935,8 @@ namespace Infragistics.Win.UltraWinDock
                 this.appearanceHolder = null;
             }
 
-			// The base Dispose is called after all holders are released.
-			base.Dispose();
+			// The base OnDispose is called after all holders are released.
+			base.OnDispose();
 		}
 		#endregion // Dispose
 

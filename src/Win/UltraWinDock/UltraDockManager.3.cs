@@ -139,7 +139,7 @@ namespace Infragistics.Win.UltraWinDock
 			if ( this.lastCheckedPanesCollectionVersion == this.panesCollectionVersion )
 				return;
 
-			this.panesCollectionVersion = this.lastCheckedPanesCollectionVersion;
+			this.lastCheckedPanesCollectionVersion = this.panesCollectionVersion;
 
 			// The dictionary is keyed by each pane's InternalIdString and is case-sensitive (the
 			// false argument); it is reused and cleared on later rebuilds.

@@ -466,8 +466,33 @@ namespace Infragistics.Win.UltraWinDock
 			#region Framework Formatter
 			SoapFormatter formatter = new SoapFormatter( );
 			formatter.AssemblyFormat = FormatterAssemblyStyle.Simple;
+			formatter.Binder = new LayoutBinder( );
 			#endregion
 			return formatter;
+		}
+
+		// Reads only the types that a saved layout holds: this library's own, and the colours, sizes,
+		// points and images of its appearances and panes. Any other type in the stream is refused.
+		private sealed class LayoutBinder : SerializationBinder
+		{
+			private static readonly Type[] DrawingTypes = { typeof( Color ), typeof( Point ), typeof( Size ), typeof( Bitmap ) };
+
+			public override Type BindToType( string assemblyName, string typeName )
+			{
+				string name = new System.Reflection.AssemblyName( assemblyName ).Name;
+				Type type = name == typeof( UltraDockManager ).Assembly.GetName( ).Name ? typeof( UltraDockManager ).Assembly.GetType( typeName ) : null;
+
+				foreach ( Type drawingType in DrawingTypes )
+				{
+					if ( drawingType.FullName == typeName && name == drawingType.Assembly.GetName( ).Name )
+						type = drawingType;
+				}
+
+				if ( type == null )
+					throw new SerializationException( string.Format( Shared.ResourceStrings.GetString( "LE_V2_Exception_65" ), typeName ) );
+
+				return type;
+			}
 		}
 		#endregion Helper methods
 

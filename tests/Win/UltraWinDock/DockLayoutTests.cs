@@ -109,6 +109,17 @@ namespace Tests.Win.UltraWinDock
 			Assert.Equal( DockedLocation.DockedBottom, this.manager.ControlPanes[ 2 ].DockAreaPane.DockedLocation );
 			Assert.True( DockManagers.IsShown( this.solutionControl ) && DockManagers.IsShown( this.listControl ) && DockManagers.IsShown( this.outputControl ) );
 			Assert.Null( this.FloatingForm() );
+
+			// A layout holding a type that no layout is made of is refused, and the live one stays.
+			DockableControlPane list = this.manager.ControlPanes[ 1 ];
+			list.Tag = new Font( "Arial", 9 );
+			saved = new MemoryStream();
+			this.manager.SaveAsXML( saved );
+			saved.Position = 0;
+			list.Tag = null;
+			Assert.Throws<System.Runtime.Serialization.SerializationException>( () => this.manager.LoadFromXML( saved ) );
+			Assert.Same( list, this.manager.ControlPanes[ 1 ] );
+			Assert.Null( list.Tag );
 		}
 
 		[Fact]
@@ -192,6 +203,12 @@ namespace Tests.Win.UltraWinDock
 			Desktop.Pump();
 			Assert.Equal( 150, this.list.Element.Rect.Height );
 			Assert.Equal( 420 - 150 - splitter, this.solution.Element.Rect.Height );
+
+			// A dock area's size is held on its split axis only, so a minimum width leaves it as shown.
+			this.left.MinimumSize = new Size( 150, 0 );
+			this.left.Size = new Size( 100, 420 );
+			Assert.Equal( new Size( 100, 420 ), this.left.Size );
+			Assert.Equal( 100, this.left.Container.Width );
 		}
 
 		[Fact]

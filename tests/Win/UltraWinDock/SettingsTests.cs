@@ -34,6 +34,8 @@ namespace Tests.Win.UltraWinDock
 			Assert.Contains( "The value cannot be less than -1.", error.Message );
 			pane.Settings.PaddingTop = 3;
 			pane.Settings.CaptionAppearance.BackColor = System.Drawing.Color.Red;
+			pane.Settings.SelectedTabAppearance.BackColor = System.Drawing.Color.Blue;
+			Assert.Equal( PropertyIds.SelectedTabAppearance, paneChanges[ paneChanges.Count - 1 ].Trigger.PropId );
 
 			PaneSettings loaded = DockManagers.RoundTrip( pane.Settings );
 			Assert.Equal( DefaultableBoolean.False, loaded.AllowClose );
