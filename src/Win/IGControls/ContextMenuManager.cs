@@ -55,9 +55,6 @@ namespace Infragistics.Win.IGControls
         public ContextMenuManager()
         {
             this.contextMenu = new IGContextMenu();
-            // Collapse is hooked here with no subscribers yet, so adding the first Collapse
-            // handler hooks the menu a second time; OnDispose unhooks it only once.
-            this.HookCollapseEvent(true);
             this.HookPopupEvent(true);
         }
 
@@ -678,10 +675,6 @@ namespace Infragistics.Win.IGControls
         public void Show(Control control, Point position)
         {
             this.Show(control, position, LeftRightAlignment.Right);
-
-            // Show(control, position, alignment) already raises Collapse, so this overload raises
-            // it a second time.
-            this.OnCollapse();
         }
 
         /// <summary>
@@ -692,11 +685,9 @@ namespace Infragistics.Win.IGControls
         /// <param name="leftRightAlignment"></param>
         public void Show(Control control, Point position, LeftRightAlignment leftRightAlignment)
         {
-            // Collapse is raised right after this call returns, which assumes Show does not return
-            // until the menu is closed.
+            // The menu raises Collapse when it closes, and the hook passes it on; a drawn menu
+            // is still open when this call returns.
             this.contextMenu.Show(control, position, leftRightAlignment);
-
-            this.OnCollapse();
         }
 
         /// <summary>

@@ -1877,6 +1877,7 @@ namespace Infragistics.Win.IGControls
 					DrawUtility.DrawImageBackground( e.Graphics, ref appData, AlphaBlendMode.Optimized, itemRect, null, itemRect, null );
 
 				e.Graphics.Clip = prevRegion;
+				prevRegion.Dispose();
 			}
 
 			if ( drawBorders )

@@ -60,8 +60,13 @@ namespace Tests.Win.IGControls
 
 			// Clicking closes the menu first, then raises the item's Click with the item as sender.
 			dropDown.Items[ 0 ].PerformClick();
-			Assert.Equal( "Collapse", seen[ 1 ] );
-			Assert.Same( open, seen[ seen.Count - 1 ] );
+			Assert.Equal( new object[] { "Popup", "Collapse", open }, seen );
+
+			// Shown by a call, the menu collapses once, when it closes.
+			manager.Show( this.button, new Point( 5, 5 ) );
+			Assert.Equal( 4, seen.Count );
+			manager.ContextMenu.dropDown.Close();
+			Assert.Equal( new object[] { "Popup", "Collapse", open, "Popup", "Collapse" }, seen );
 
 			// The tree and the shown menu stay in step.
 			Assert.Same( manager, more.Manager );
