@@ -113,7 +113,7 @@ namespace Infragistics.Win
                 case "DoubleClickSize":
                     return new[] { "SM_CXDOUBLECLK", "SM_CYDOUBLECLK" };
                 case "DragSize":
-                    return new[] { "SM_CXDOUBLECLK", "SM_CYDOUBLECLK" };
+                    return new[] { "SM_CXDRAG", "SM_CYDRAG" };
                 case "FixedFrameBorderSize":
                     return new[] { "SM_CXFIXEDFRAME", "SM_CYFIXEDFRAME" };
                 case "HorizontalFocusThickness":
@@ -159,11 +159,11 @@ namespace Infragistics.Win
                 case "MenuButtonSize":
                     return new[] { "SM_CXMENUSIZE", "SM_CYMENUSIZE" };
                 case "MenuCheckSize":
-                    return new[] { "SM_CXMENUCHECK", "SM_CXMENUCHECK" };
+                    return new[] { "SM_CXMENUCHECK", "SM_CYMENUCHECK" };
                 case "MenuHeight":
                     return new[] { "SM_CYMENU" };
                 case "MinimumWindowSize":
-                    return new[] { "SM_CXMINIMIZED", "SM_CYMINIMIZED" };
+                    return new[] { "SM_CXMIN", "SM_CYMIN" };
                 case "MinWindowTrackSize":
                     return new[] { "SM_CXMINTRACK", "SM_CYMINTRACK" };
                 case "SmallIconSize":
@@ -393,7 +393,7 @@ namespace Infragistics.Win
         {
             int width;
             // The width query alone decides whether the per-DPI path or the fallback is taken.
-            var result = NativeWindowMethods.TryGetSystemMetricsForDpiApi(NativeWindowMethods.SystemMetric.SM_CXDOUBLECLK,
+            var result = NativeWindowMethods.TryGetSystemMetricsForDpiApi(NativeWindowMethods.SystemMetric.SM_CXDRAG,
                 control,
                 out width);
 
@@ -406,7 +406,7 @@ namespace Infragistics.Win
             // The result of the height query is ignored, and the value it writes out is used as it
             // stands.
             int height = 0;
-            NativeWindowMethods.TryGetSystemMetricsForDpiApi(NativeWindowMethods.SystemMetric.SM_CYDOUBLECLK,
+            NativeWindowMethods.TryGetSystemMetricsForDpiApi(NativeWindowMethods.SystemMetric.SM_CYDRAG,
                 control,
                 out height);
 
@@ -825,7 +825,7 @@ namespace Infragistics.Win
             }
 
             int height = 0;
-            NativeWindowMethods.TryGetSystemMetricsForDpiApi(NativeWindowMethods.SystemMetric.SM_CXMENUCHECK,
+            NativeWindowMethods.TryGetSystemMetricsForDpiApi(NativeWindowMethods.SystemMetric.SM_CYMENUCHECK,
                 control,
                 out height);
 
@@ -933,7 +933,7 @@ namespace Infragistics.Win
         {
             int width;
             // The width query alone decides whether the per-DPI path or the fallback is taken.
-            var result = NativeWindowMethods.TryGetSystemMetricsForDpiApi(NativeWindowMethods.SystemMetric.SM_CXMINIMIZED,
+            var result = NativeWindowMethods.TryGetSystemMetricsForDpiApi(NativeWindowMethods.SystemMetric.SM_CXMIN,
                 control,
                 out width);
 
@@ -944,7 +944,7 @@ namespace Infragistics.Win
             }
 
             int height = 0;
-            NativeWindowMethods.TryGetSystemMetricsForDpiApi(NativeWindowMethods.SystemMetric.SM_CYMINIMIZED,
+            NativeWindowMethods.TryGetSystemMetricsForDpiApi(NativeWindowMethods.SystemMetric.SM_CYMIN,
                 control,
                 out height);
 
