@@ -805,6 +805,8 @@ namespace Infragistics.Win.FormattedLinkLabel
 									return canCreateDlg;
 								}
 							}
+							else
+								dlg.Dispose( );
 						}
 						break;
 					}
@@ -860,6 +862,8 @@ namespace Infragistics.Win.FormattedLinkLabel
 								}
 
 							}
+							else
+								dlg.Dispose( );
 						}
 						break;
 					}
@@ -912,6 +916,8 @@ namespace Infragistics.Win.FormattedLinkLabel
 								}
 
 							}
+							else
+								dlg.Dispose( );
 						}
 						break;
 					}
@@ -953,6 +959,8 @@ namespace Infragistics.Win.FormattedLinkLabel
 								}
 
 							}
+							else
+								dlg.Dispose( );
 						}
 						break;
 					}
@@ -991,6 +999,8 @@ namespace Infragistics.Win.FormattedLinkLabel
 									}
 								}
 							}
+							else
+								dlg.Dispose( );
 						}
 						break;
 					}
@@ -1048,6 +1058,8 @@ namespace Infragistics.Win.FormattedLinkLabel
 									return true;
 								}
 							}
+							else
+								dlg.Dispose( );
 						}
 						break;
 					}
@@ -1093,6 +1105,8 @@ namespace Infragistics.Win.FormattedLinkLabel
 									return true;
 								}
 							}
+							else
+								dlg.Dispose( );
 						}
 						break;
 					}
