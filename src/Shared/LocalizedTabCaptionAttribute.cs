@@ -17,9 +17,8 @@ public LocalizedTabCaptionAttribute( string tabCaption, string ultraPropControlT
 } 
 public override string TabCaption {
  get {
- // The base caption is a lookup key, not display text; a null culture is passed explicitly, with
- // the cast choosing the CultureInfo overload.
- return ResourceStrings.GetUncustomizedString( (System.Globalization.CultureInfo) null, base.TabCaption ); 
+ // The base caption is a lookup key, not display text; a null culture means the current UI culture.
+ return ResourceStrings.GetUncustomizedString( null, base.TabCaption ); 
 }
 } 
 } 

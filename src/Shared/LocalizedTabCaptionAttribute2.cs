@@ -1,8 +1,6 @@
 namespace Infragistics.Shared
 {
 	using System;
-	using System.Globalization;
-	using System.Windows.Forms;
 
     /// <summary>
     /// AllowMultiple lets one class carry several property pages.
@@ -25,7 +23,7 @@ namespace Infragistics.Shared
             {
                 // The base value is used as a lookup key, not shown directly; a null culture is
                 // passed so the helper picks the culture itself.
-                return ResourceStrings.GetUncustomizedString((CultureInfo)null, base.TabCaption);            
+                return ResourceStrings.GetUncustomizedString(null, base.TabCaption);            
             }
         }
     }

@@ -13,7 +13,7 @@ namespace Infragistics.Shared {
                 // The stored caption is a resource key, not display text; null culture lets
                 // ResourceStrings choose the culture, and the uncustomized lookup ignores user
                 // overrides.
-                return ResourceStrings.GetUncustomizedString((System.Globalization.CultureInfo)null, base.TabCaption);
+                return ResourceStrings.GetUncustomizedString(null, base.TabCaption);
             }
         }
     }

@@ -1,6 +1,4 @@
-using Infragistics.Shared;
 using System;
-using System.Windows.Forms;
 
 namespace Infragistics.Shared
 {
