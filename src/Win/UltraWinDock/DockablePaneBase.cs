@@ -607,7 +607,7 @@ namespace Infragistics.Win.UltraWinDock
                     this.PropertyCache.ClearCachedPropertyValues();
 
                     this.DirtyContainingTabInfo(PropertyIds.Settings, propChange);
-                    this.NotifyPropChange((Enum)PropertyIds.Settings, propChange);
+                    this.NotifyPropChange(PropertyIds.Settings, propChange);
                     this.InvalidateUIElement();
                 }
 
@@ -2348,7 +2348,7 @@ namespace Infragistics.Win.UltraWinDock
 						(this.Parent.ChildPaneStyle == ChildPaneStyle.TabGroup || this.Parent.ChildPaneStyle == ChildPaneStyle.SlidingGroup) && 
 						 null != this.ParentGroupSettingsResolved && 
 						 this.ParentGroupSettingsResolved.PinButtonBehavior == PinButtonBehavior.PinTabGroup)
-						? (DockablePaneBase)this.Parent 
+						? this.Parent 
 						: this;
 
 					if ( this.IsUnpinned )
@@ -2375,8 +2375,8 @@ namespace Infragistics.Win.UltraWinDock
 						 (this.Parent.ChildPaneStyle == ChildPaneStyle.TabGroup || this.Parent.ChildPaneStyle == ChildPaneStyle.SlidingGroup) && 
 						 null != this.ParentGroupSettingsResolved && 
 						 this.ParentGroupSettingsResolved.CloseButtonBehavior == CloseButtonBehavior.CloseTabGroup)
-						? (DockablePaneBase)this.Parent 
-						: (DockablePaneBase)this; 
+						? this.Parent 
+						: this; 
 					closePane.Close( true );
 					break;
 
