@@ -3909,8 +3909,6 @@ namespace Infragistics.Win.UltraWinDock
 
 					bool verticalCaption = this.pane.HasVerticalSlidingGroupButton;
 
-					Location captionLocation = verticalCaption ? Location.Left : Location.Top;
-
 					AppearanceData appearance = new AppearanceData();
 					AppearancePropFlags requestedAppearance = AppearancePropFlags.AllRender;
 
