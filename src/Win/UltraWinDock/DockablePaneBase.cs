@@ -2272,9 +2272,9 @@ namespace Infragistics.Win.UltraWinDock
                 // Contents area = display size minus caption, border and padding margins. For
                 // example a 200 x 150 display with a 20-pixel top caption, 1-pixel borders and no
                 // padding gives 198 x 128.
-                Margins labelMargins = this.ContentsMargins;
-                this.contentsAreaSize.Width -= (labelMargins.Left + labelMargins.Right);
-                this.contentsAreaSize.Height -= (labelMargins.Bottom + labelMargins.Top);
+                Margins contentsMargins = this.ContentsMargins;
+                this.contentsAreaSize.Width -= (contentsMargins.Left + contentsMargins.Right);
+                this.contentsAreaSize.Height -= (contentsMargins.Bottom + contentsMargins.Top);
 
                 this.AdjustChildPaneSize();
             }
@@ -2417,7 +2417,7 @@ namespace Infragistics.Win.UltraWinDock
         {
             get
             {
-                Margins labelMargins = new Margins( );
+                Margins contentsMargins = new Margins( );
 
 				PaneSettingsResolved resolvedSettings = this.SettingsResolved;
 				if (resolvedSettings.ShowCaption == DefaultableBoolean.True)
@@ -2426,9 +2426,9 @@ namespace Infragistics.Win.UltraWinDock
                     {
                         Size size = this.Metrics.SlidingGroupSize;
                         if(this.HasVerticalSlidingGroupButton)
-                            labelMargins.Left += size.Width;
+                            contentsMargins.Left += size.Width;
                         else
-                            labelMargins.Top += size.Height;
+                            contentsMargins.Top += size.Height;
                     }
                     else
                     {
@@ -2437,31 +2437,31 @@ namespace Infragistics.Win.UltraWinDock
                         switch (this.CaptionLocation)
                         {
 							case Location.Top:
-                                labelMargins.Top += size.Height;
+                                contentsMargins.Top += size.Height;
                                 break;
 							case Location.Bottom:
-                                labelMargins.Bottom += size.Height;
+                                contentsMargins.Bottom += size.Height;
                                 break;
 							case Location.Left:
-                                labelMargins.Left += size.Width;
+                                contentsMargins.Left += size.Width;
                                 break;
 							case Location.Right:
-                                labelMargins.Right += size.Width;
+                                contentsMargins.Right += size.Width;
                                 break;
                         }
                     }
                 }
 
-                labelMargins.Inflate(DrawUtility.CalculateBorderWidths(resolvedSettings.BorderStylePane), Border3DSide.All);
+                contentsMargins.Inflate(DrawUtility.CalculateBorderWidths(resolvedSettings.BorderStylePane), Border3DSide.All);
 
 				// Take the paddings into account.
-                labelMargins.Left += this.SettingsResolved.PaddingLeft;
-                labelMargins.Right += this.SettingsResolved.PaddingRight;
+                contentsMargins.Left += this.SettingsResolved.PaddingLeft;
+                contentsMargins.Right += this.SettingsResolved.PaddingRight;
                 
-                labelMargins.Top += this.SettingsResolved.PaddingTop;
-                labelMargins.Bottom += this.SettingsResolved.PaddingBottom;
+                contentsMargins.Top += this.SettingsResolved.PaddingTop;
+                contentsMargins.Bottom += this.SettingsResolved.PaddingBottom;
 
-                return labelMargins;
+                return contentsMargins;
             }
         }
 
@@ -2581,15 +2581,15 @@ namespace Infragistics.Win.UltraWinDock
         {
             get 
 			{
-				Size settingsSize = this.size;
+				Size paneSize = this.size;
 
                 // Size.Empty is the "not set" marker: an unset pane reports DefaultPaneSize (100 x
                 // 100 here) instead of 0 x 0, while the field itself stays empty so
                 // ShouldSerializeSize can tell it apart.
-                if (settingsSize.Equals(DefaultSize))
-                    settingsSize = this.DefaultPaneSize;
+                if (paneSize.Equals(DefaultSize))
+                    paneSize = this.DefaultPaneSize;
 
-                return settingsSize;
+                return paneSize;
 			}
 
             set
@@ -3684,8 +3684,8 @@ namespace Infragistics.Win.UltraWinDock
             // values, not parents, indexes, dock or floating sizes, or the manager.
             DockablePaneBase newPane = this.CreateNewPane( );
 
-            PropertyCategories param = PropertyCategories.General | PropertyCategories.Settings | PropertyCategories.GroupSettings | PropertyCategories.DefaultPaneSettings;
-			newPane.InitializeFrom(this, param);
+            PropertyCategories categories = PropertyCategories.General | PropertyCategories.Settings | PropertyCategories.GroupSettings | PropertyCategories.DefaultPaneSettings;
+			newPane.InitializeFrom(this, categories);
 
 			return newPane;
 		}
