@@ -351,9 +351,7 @@ namespace Infragistics.Win.UltraWinDock
             {
                 SerializationEntry entry = enumerator.Current;
 
-                string entryName = entry.Name;
-
-                switch (entryName)
+                switch (entry.Name)
                 {
                     case "Closed":
                         this.closed = (bool)Utils.DeserializeProperty(entry, typeof(bool), this.closed);
@@ -1486,8 +1484,7 @@ namespace Infragistics.Win.UltraWinDock
                     if (paneElement == null)
                         return Size.Empty;
 			
-                    Rectangle rect = paneElement.Rect;
-                    return rect.Size;
+                    return paneElement.Rect.Size;
                 }
             }
 			#endregion //ActualSize
@@ -1690,9 +1687,7 @@ namespace Infragistics.Win.UltraWinDock
 					if (this.IsUnpinned)
 						return Location.Top;
 
-					ChildPaneStyle style = this.PaneStyle;
-
-					switch (style)
+					switch (this.PaneStyle)
 					{
 						case ChildPaneStyle.VerticalSplit:
 							// A minimized pane's caption is moved to the edge that collapses: left
@@ -1991,9 +1986,7 @@ namespace Infragistics.Win.UltraWinDock
 				if (parent.MaximizedChild != null && parent.MaximizedChild != this)
 					return false;
 
-				ChildPaneStyle style = parent.ChildPaneStyle;
-
-				switch ( style )
+				switch ( parent.ChildPaneStyle )
 				{
 					case ChildPaneStyle.VerticalSplit:
 					case ChildPaneStyle.HorizontalSplit:
@@ -2808,9 +2801,7 @@ namespace Infragistics.Win.UltraWinDock
 
                 try
                 {
-                    DockedState ds = this.DockedState;
-
-                    switch (ds)
+                    switch (this.DockedState)
                     {
                         case DockedState.Floating:
                             // Before switching, the size remembered for the target state is restored
