@@ -2534,8 +2534,7 @@ namespace Infragistics.Win.UltraWinDock
 			this.PaddingTop = PaddingDefault;
 			this.PaddingLeft = PaddingDefault;
 			this.PaddingRight = PaddingDefault;
-			// -1 here is the same value as TabWidthDefault.
-			this.TabWidth = -1;
+			this.TabWidth = TabWidthDefault;
 			this.DoubleClickAction = PaneDoubleClickAction.Default;
 			this.GrabHandleStyle = CaptionGrabHandleStyle.Default;
 
