@@ -2971,13 +2971,13 @@ namespace Infragistics.Win.UltraWinDock
 		/// This follows the same unsubscribe, reset, null order as the inline blocks in OnDispose.
 		/// It does nothing for a holder that was never created.
 		/// </summary>
-		private void DisposeAppearanceHolder(ref AppearanceHolder appearanceHolder)
+		private void DisposeAppearanceHolder(ref AppearanceHolder holder)
 		{
-			if (appearanceHolder != null)
+			if (holder != null)
 			{
-				appearanceHolder.SubObjectPropChanged -= this.SubObjectPropChangeHandler;
-				appearanceHolder.Reset();
-				appearanceHolder = null;
+				holder.SubObjectPropChanged -= this.SubObjectPropChangeHandler;
+				holder.Reset();
+				holder = null;
 			}
 		}
 
