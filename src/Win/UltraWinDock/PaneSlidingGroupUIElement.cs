@@ -37,8 +37,7 @@ namespace Infragistics.Win.UltraWinDock
         {
             get
             {
-                object																viewStyleObject = GetContext(typeof(DockablePaneBase), true);
-                return viewStyleObject as DockablePaneBase;
+                return GetContext(typeof(DockablePaneBase), true) as DockablePaneBase;
             }
         }
 
