@@ -74,8 +74,8 @@ namespace Infragistics.Win.UltraWinDock
         {
             get
             {
-                DockablePaneBase mainPane = this.Pane;
-                return mainPane == null ? null : mainPane.UIRoleSlidingGroupHeader;
+                DockablePaneBase pane = this.Pane;
+                return pane == null ? null : pane.UIRoleSlidingGroupHeader;
             }
         }
 
