@@ -108,9 +108,9 @@ namespace Infragistics.Win.UltraWinDock
 
         protected override void InitAppearance(ref AppearanceData appearance, ref AppearancePropFlags requestedProps)
         {
-            UltraDockManager mainGrid = this.UltraDockManager;
+            UltraDockManager dockManager = this.UltraDockManager;
 
-            if (mainGrid != null)
+            if (dockManager != null)
             {
                 Orientation orientation = this.IsVerticalSplitterBar
                     ? Orientation.Vertical
@@ -119,7 +119,7 @@ namespace Infragistics.Win.UltraWinDock
 
 
 
-                mainGrid.ResolveSplitterBarAppearance(ref appearance, ref requestedProps, orientation, this.Role);
+                dockManager.ResolveSplitterBarAppearance(ref appearance, ref requestedProps, orientation, this.Role);
             }
 
             base.InitAppearance(ref appearance, ref requestedProps);
