@@ -113,8 +113,6 @@ namespace Infragistics.Win.UltraWinDock
         {
             base.GetAdjustmentRange(point, out range);
 
-            Rectangle rect = this.Rect;
-
             // Used without a null check, unlike ApplyAdjustment and Adjustable.
             DockableGroupPane groupPane = this.GroupPane;
 
