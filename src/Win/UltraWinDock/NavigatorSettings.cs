@@ -845,7 +845,7 @@ namespace Infragistics.Win.UltraWinDock
 		[
 		LocalizedDescription("LD_NavigatorSettings_P_Enabled"),
 		LocalizedCategory("LC_Behavior"),
-		DefaultValue(true)
+		DefaultValue(DEFAULT_ENABLED)
 		]
 		public bool Enabled
 		{
@@ -1833,7 +1833,7 @@ namespace Infragistics.Win.UltraWinDock
 		[
 		LocalizedDescription("LD_NavigatorSettings_P_MaxItemsPerColumn"),
 		LocalizedCategory("LC_Behavior"),
-		DefaultValue(15)
+		DefaultValue(DEFAULT_MAXITEMSPERCOLUMN)
 		]
 		public int MaxItemsPerColumn
 		{
