@@ -85,9 +85,8 @@ namespace Infragistics.Win.UltraWinDock
             while (enumerator.MoveNext())
             {
                 System.Runtime.Serialization.SerializationEntry entry = enumerator.Current;
-                string name = entry.Name;
 
-                switch (name)
+                switch (entry.Name)
                 {
                     case "Appearance":
                         this.appearanceHolder = (AppearanceHolder)Utils.DeserializeProperty(entry, typeof(AppearanceHolder), this.appearanceHolder);
@@ -2044,8 +2043,7 @@ namespace Infragistics.Win.UltraWinDock
 				// An unset NavigatorStyle follows the manager's resolved window style. Only the
 				// VisualStudio2008 blue scheme maps to a VisualStudio2008 navigator. Every other
 				// style falls through to VisualStudio2005.
-				WindowStyle ws = this.manager.WindowStyleResolved;
-				switch ( ws )
+				switch ( this.manager.WindowStyleResolved )
 				{
 					case WindowStyle.VisualStudio2005:
 					case WindowStyle.VisualStudio2003:
