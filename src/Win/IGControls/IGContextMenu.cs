@@ -36,7 +36,7 @@ namespace Infragistics.Win.IGControls
     /// </summary>
     public class IGMenuItemResolveAppearanceEventArgs : IGMenuResolveAppearanceEventArgs
     {
-        private readonly DrawItemEventArgs principal;
+        private readonly DrawItemEventArgs drawItemArgs;
         private readonly MenuItem item;
 
         /// <summary>
@@ -49,7 +49,7 @@ namespace Infragistics.Win.IGControls
         {
             // The draw arguments are kept and read lazily; Bounds, Index and State throw if null
             // was passed.
-            this.principal = drawItemArgs;
+            this.drawItemArgs = drawItemArgs;
             this.item = item;
         }
 
@@ -63,7 +63,7 @@ namespace Infragistics.Win.IGControls
         /// </summary>
         public Rectangle Bounds
         {
-            get { return principal.Bounds; }
+            get { return drawItemArgs.Bounds; }
         }
 
         /// <summary>
@@ -71,7 +71,7 @@ namespace Infragistics.Win.IGControls
         /// </summary>
         public int Index
         {
-            get { return principal.Index; }
+            get { return drawItemArgs.Index; }
         }
 
         /// <summary>
@@ -87,7 +87,7 @@ namespace Infragistics.Win.IGControls
         /// </summary>
         public DrawItemState State
         {
-            get { return principal.State; }
+            get { return drawItemArgs.State; }
         }
     }
 
