@@ -1096,11 +1096,11 @@ namespace Infragistics.Win.IGControls
 	                // odd heights, so 23 also gives 11.
 	                topHalf.Height = (int)((float)topHalf.Height * middle);
 
-	                int bottomColorAlpha = 240;
-	                int topColorAlpha = 50;
+	                int innerAlpha = 240;
+	                int innerDarkAlpha = 50;
 
-	                Color inner = Color.FromArgb( bottomColorAlpha, Color.White );
-	                Color innerDark = Color.FromArgb( topColorAlpha, Color.White );
+	                Color inner = Color.FromArgb( innerAlpha, Color.White );
+	                Color innerDark = Color.FromArgb( innerDarkAlpha, Color.White );
 
 					using ( LinearGradientBrush topHighlightBrush = new LinearGradientBrush( topHalf, inner, innerDark, LinearGradientMode.Vertical ) )
 					{
@@ -1132,11 +1132,11 @@ namespace Infragistics.Win.IGControls
 					Rectangle topHalf = itemRect;
 					topHalf.Height = (int)((float)topHalf.Height * middle);
 
-					int bottomColorAlpha = 240;
-					int topColorAlpha = 50;
+					int innerAlpha = 240;
+					int innerDarkAlpha = 50;
 
-					Color inner = Color.FromArgb( bottomColorAlpha, Color.White );
-					Color innerDark = Color.FromArgb( topColorAlpha, Color.White );
+					Color inner = Color.FromArgb( innerAlpha, Color.White );
+					Color innerDark = Color.FromArgb( innerDarkAlpha, Color.White );
 
 					using ( LinearGradientBrush topHighlightBrush = new LinearGradientBrush( topHalf, inner, innerDark, LinearGradientMode.Vertical ) )
 					{
