@@ -1094,7 +1094,7 @@ namespace Infragistics.Win.IGControls
 	                Rectangle topHalf = itemRect;
 	                // For example, a 22-pixel item gets an 11-pixel top half; the cast truncates
 	                // odd heights, so 23 also gives 11.
-	                topHalf.Height = (int)((float)topHalf.Height * middle);
+	                topHalf.Height = (int)(topHalf.Height * middle);
 
 	                int innerAlpha = 240;
 	                int innerDarkAlpha = 50;
@@ -1130,7 +1130,7 @@ namespace Infragistics.Win.IGControls
 					}
 
 					Rectangle topHalf = itemRect;
-					topHalf.Height = (int)((float)topHalf.Height * middle);
+					topHalf.Height = (int)(topHalf.Height * middle);
 
 					int innerAlpha = 240;
 					int innerDarkAlpha = 50;
