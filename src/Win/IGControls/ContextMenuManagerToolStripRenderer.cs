@@ -2132,7 +2132,7 @@ namespace Infragistics.Win.IGControls
 
 			// This builds the same checked, disabled and selected flags that the drawing methods
 			// use, as a DrawItemState value.
-			DrawItemState state = 0;
+			DrawItemState state = DrawItemState.None;
 
 			if ( info.Checked )
 				state |= DrawItemState.Checked;
