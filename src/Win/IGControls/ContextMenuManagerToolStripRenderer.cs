@@ -172,9 +172,7 @@ namespace Infragistics.Win.IGControls
 
 		protected override void OnRenderToolStripBackground( ToolStripRenderEventArgs e )
 		{
-			MenuStyle style = this.Style;
-
-			switch ( style )
+			switch ( this.Style )
 			{
 				case MenuStyle.Standard:
 				case MenuStyle.Office2000:
@@ -185,8 +183,7 @@ namespace Infragistics.Win.IGControls
 				case MenuStyle.OfficeXP:
 				{
 					e.Graphics.Clear( Infragistics.Shared.XPItemColor.MenuDroppedBackColor );
-					Color borderColor = Infragistics.Shared.XPItemColor.MenuDroppedBorder;
-					ControlPaint.DrawBorder(e.Graphics, e.AffectedBounds, borderColor, ButtonBorderStyle.Solid);
+					ControlPaint.DrawBorder(e.Graphics, e.AffectedBounds, Infragistics.Shared.XPItemColor.MenuDroppedBorder, ButtonBorderStyle.Solid);
 					break;
 				}
 
@@ -199,8 +196,7 @@ namespace Infragistics.Win.IGControls
 				case MenuStyle.Office2013:
 				{	
 					e.Graphics.Clear( this.MSColors.MenuDroppedBackColor );
-					Color borderColor = this.MSColors.PopupMenuBorder;
-					ControlPaint.DrawBorder(e.Graphics, e.AffectedBounds, borderColor, ButtonBorderStyle.Solid);
+					ControlPaint.DrawBorder(e.Graphics, e.AffectedBounds, this.MSColors.PopupMenuBorder, ButtonBorderStyle.Solid);
 					break;
 				}
 
@@ -709,9 +705,7 @@ namespace Infragistics.Win.IGControls
 
 		private void DrawItem( ToolStripItemRenderEventArgs e )
 		{
-			MenuStyle style = this.Style;
-
-			switch ( style )
+			switch ( this.Style )
 			{
 				case MenuStyle.Standard:
 					this.DrawStandardItem( e );
@@ -1002,8 +996,7 @@ namespace Infragistics.Win.IGControls
 			{
 				if (info.Checked)
 				{
-					Color clr = SystemColors.MenuText;
-					DrawMenuGlyph(e.Graphics, imageRect, MenuGlyph.Checkmark, clr);
+					DrawMenuGlyph(e.Graphics, imageRect, MenuGlyph.Checkmark, SystemColors.MenuText);
 				}				
 			}
 
@@ -1434,8 +1427,7 @@ namespace Infragistics.Win.IGControls
 
 			Size imageSize = this.GetImageSize();
 			Size imageAreaSize = this.GetImageAreaSize();
-			Rectangle arectRangeChk = info.ContentRectangle;
-			imageAreaSize.Height = arectRangeChk.Height;
+			imageAreaSize.Height = info.ContentRectangle.Height;
 
 			Pen pen = null;
 
@@ -1571,9 +1563,7 @@ namespace Infragistics.Win.IGControls
 			{
 				if ( info.Checked )
 				{
-					Color glyphColor = VisualStudio2008ColorTable.Colors.ContextMenuForeColor;
-
-					DrawMenuGlyph( e.Graphics, new Rectangle( imageLocation.X + imageOffset, imageLocation.Y + imageOffset, imageSize.Width, imageSize.Height), MenuGlyph.Checkmark, glyphColor );
+					DrawMenuGlyph( e.Graphics, new Rectangle( imageLocation.X + imageOffset, imageLocation.Y + imageOffset, imageSize.Width, imageSize.Height), MenuGlyph.Checkmark, VisualStudio2008ColorTable.Colors.ContextMenuForeColor );
 				}		
 			}
 
@@ -1650,8 +1640,7 @@ namespace Infragistics.Win.IGControls
 
 			Size imageSize = this.GetImageSize();
 			Size imageAreaSize = this.GetImageAreaSize();
-			Rectangle arectRangeChk = info.ContentRectangle;
-			imageAreaSize.Height = arectRangeChk.Height;
+			imageAreaSize.Height = info.ContentRectangle.Height;
 
 			Pen pen = null;
 
@@ -1781,8 +1770,7 @@ namespace Infragistics.Win.IGControls
 			{
 				if ( info.Checked )
 				{
-					Color glyphColor = SystemColors.MenuText;
-					DrawMenuGlyph(e.Graphics, imageRect, MenuGlyph.Checkmark, glyphColor);
+					DrawMenuGlyph(e.Graphics, imageRect, MenuGlyph.Checkmark, SystemColors.MenuText);
 				}		
 			}
 
@@ -1892,8 +1880,7 @@ namespace Infragistics.Win.IGControls
 			   itemRect.Height -= 1;
 			Size imageSize = this.GetImageSize();
 			Size imageAreaSize = this.GetImageAreaSize();
-			Rectangle imageAreaRect = info.ContentRectangle;
-			imageAreaSize.Height = imageAreaRect.Height;
+			imageAreaSize.Height = info.ContentRectangle.Height;
 
 			bool isRightToLeft = this.contextMenuManager.IsRightToLeft;
 
@@ -2074,8 +2061,7 @@ namespace Infragistics.Win.IGControls
 			// always produced once a manager exists.
 			float? zoomFactor = contextMenuManager.ZoomFactor;
 			
-			Control ctrl = contextMenuManager.SourceControl;
-			float controlDpiScalingFactor = DpiUtilities.GetControlDpiScalingFactor(ctrl);
+			float controlDpiScalingFactor = DpiUtilities.GetControlDpiScalingFactor(contextMenuManager.SourceControl);
 
 			if ( zoomFactor.HasValue )
 				return zoomFactor.Value * controlDpiScalingFactor;
