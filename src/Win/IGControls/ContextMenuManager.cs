@@ -315,9 +315,7 @@ namespace Infragistics.Win.IGControls
             if (parentCollection == null)
                 return -1;
 
-            int index = parentCollection.IndexOf(ci);
-
-            return index;
+            return parentCollection.IndexOf(ci);
         }
 
         internal static bool GetMakeTransparent(ToolStripItem item)
@@ -485,8 +483,7 @@ namespace Infragistics.Win.IGControls
         public static ContextMenuItem CreateSeparator()
         {
             // Null text with true builds the separator item.
-            ContextMenuItem item = new ContextMenuItem(null, true);
-            return item;
+            return new ContextMenuItem(null, true);
         }
 
         /// <summary>
@@ -624,8 +621,7 @@ namespace Infragistics.Win.IGControls
         /// <returns></returns>
         public static bool HasWindowsFormsContextMenu(Control control)
         {
-            object cm = GetWindowsFormsContextMenu(control);
-            return cm != null;
+            return GetWindowsFormsContextMenu(control) != null;
         }
 
         /// <summary>
