@@ -584,9 +584,9 @@ namespace Infragistics.Win.FormattedLinkLabel
 					{
 						// An item that is not applicable is always disabled. It stays visible only
 						// if its table row has hide-if-not-applicable set to false.
-						bool b = this.IsActionApplicable( menuItem.Tag, mouseLocation );
-						enabled = b;
-						visible = b || ! this.HideIfNotApplicable( menuItem.Tag );
+						bool isApplicable = this.IsActionApplicable( menuItem.Tag, mouseLocation );
+						enabled = isApplicable;
+						visible = isApplicable || ! this.HideIfNotApplicable( menuItem.Tag );
 					}
 					else
 						visible = null != lastVisibleMenuItem && ! lastVisibleMenuItem.IsSeparator;
@@ -611,8 +611,8 @@ namespace Infragistics.Win.FormattedLinkLabel
 		private static string FullyQualifiedClassName( string className )
 		{
 			
-				string formattedTextEditorDlgsNameSpace = "Infragistics.Win.SupportDialogs.FormattedTextEditor." + className;
-				return Assembly.CreateQualifiedName( "Infragistics4.Win.SupportDialogs.v20.1, Version=20.1.20201.12, Culture=neutral, PublicKeyToken=7dd5c3163f2cd0cb", formattedTextEditorDlgsNameSpace );
+				string dialogTypeName = "Infragistics.Win.SupportDialogs.FormattedTextEditor." + className;
+				return Assembly.CreateQualifiedName( "Infragistics4.Win.SupportDialogs.v20.1, Version=20.1.20201.12, Culture=neutral, PublicKeyToken=7dd5c3163f2cd0cb", dialogTypeName );
 		}
 
 		/// <summary>
