@@ -501,7 +501,7 @@ namespace Infragistics.Win.FormattedLinkLabel
 				{
 					this.MenuItems.RemoveAt( i );
 
-					( (System.IDisposable)menuItem ).Dispose( );
+					menuItem.Dispose( );
 				}
 			}
 
