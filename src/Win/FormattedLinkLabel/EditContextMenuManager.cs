@@ -528,8 +528,7 @@ namespace Infragistics.Win.FormattedLinkLabel
 			if ( null != editInfo )
 			{
 				EmbeddableElementDisplayStyle displayStyle = editInfo.Owner.GetDisplayStyle( editInfo.OwnerContext );
-				MenuStyle menuStyle = ContextMenuManager.DisplayStyleToMenuStyle( displayStyle );
-				this.Style = menuStyle;
+				this.Style = ContextMenuManager.DisplayStyleToMenuStyle( displayStyle );
 			}
 		}
 		#endregion // InitializeStyle
