@@ -747,12 +747,11 @@ namespace Infragistics.Win
         /// <returns>The maximum window track size.</returns>
         public static Size GetMaxWindowTrackSize(Control control)
         {
-            int value;
-            // The variable named value holds the width. The width query alone decides whether the
-            // fallback is used.
+            int width;
+            // The width query alone decides whether the per-DPI path or the fallback is taken.
             var result = NativeWindowMethods.TryGetSystemMetricsForDpiApi(NativeWindowMethods.SystemMetric.SM_CXMAXTRACK,
                 control,
-                out value);
+                out width);
 
             if (!result)
             {
@@ -766,7 +765,7 @@ namespace Infragistics.Win
                 control,
                 out height);
 
-            return new Size(value, height);
+            return new Size(width, height);
         }
 
         #endregion // GetMaxWindowTrackSize
