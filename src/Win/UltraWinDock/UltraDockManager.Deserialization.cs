@@ -25,8 +25,8 @@ namespace Infragistics.Win.UltraWinDock
         #region Private Members
 
         /// <summary>
-        /// The initial value matches the [DefaultValue(500)] on AutoHideDelay only if
-        /// AutoHideDelayDefault is 500. The designer compares against the attribute's value.
+        /// The initial value is the AutoHideDelayDefault that the [DefaultValue] on AutoHideDelay
+        /// also names. The designer compares against the attribute's value.
         /// </summary>
         private int autoHideDelay = AutoHideDelayDefault;
         private Size imageSizeCaption = DefaultImageSize, imageSizeTab = DefaultImageSize;
@@ -35,13 +35,13 @@ namespace Infragistics.Win.UltraWinDock
         private bool showPinButton = true;
         private bool showCloseButton = true;
         private bool showToolTips = true;
-        private int splitterBarWidth = 5;
+        private int splitterBarWidth = SplitterBarWidthDefault;
         private bool useDefaultContextMenus = true;
         private bool hotTracking = true;
         /// <summary>
         /// Opacity is a fraction, where 0.5 means half transparent.
         /// </summary>
-        private double dragWindowOpacity = 0.5;
+        private double dragWindowOpacity = DragWindowOpacityDefault;
         private Color dragWindowColor = DragWindowColorDefault;
         private bool showDisabledButtons = true;
         private AnimationSpeed animationSpeed = AnimationSpeed.StandardSpeed;
@@ -410,7 +410,7 @@ namespace Infragistics.Win.UltraWinDock
 		/// <seealso cref="UnpinnedTabHoverAction"/>
 		[Infragistics.Shared.LocalizedDescription("LD_UltraDockManager_P_AutoHideDelay")]
 		[LocalizedCategory("LC_Behavior")]
-		[DefaultValue(500)]
+		[DefaultValue(AutoHideDelayDefault)]
 		public int AutoHideDelay
 		{
 			get
