@@ -84,11 +84,10 @@ namespace Infragistics.Win.UltraWinDock
             while (enumerator.MoveNext())
             {
                 SerializationEntry entry = enumerator.Current;
-                string entryName = entry.Name;
 
                 // Entries are applied in stream order. If a legacy key and its newer key both
                 // appear, the one read last wins.
-                switch (entryName)
+                switch (entry.Name)
                 {
                     case "AutoHideDelay":
                         this.autoHideDelay = (int)Utils.DeserializeProperty(entry, typeof(int), this.autoHideDelay);
@@ -276,8 +275,7 @@ namespace Infragistics.Win.UltraWinDock
                                 // The side's integer value must be 0 to 3 to fit the four-element
                                 // array. Two entries for the same side leave the later one in
                                 // place.
-                                int index = (int)unpinnedTabInfo.TabAreaSide;
-                                this.serializedUnpinnedInfo[index] = unpinnedTabInfo;
+                                this.serializedUnpinnedInfo[(int)unpinnedTabInfo.TabAreaSide] = unpinnedTabInfo;
                             }
                         }
                         break;
