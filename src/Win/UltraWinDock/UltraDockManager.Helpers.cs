@@ -436,8 +436,7 @@ namespace Infragistics.Win.UltraWinDock
 			UnpinnedTabArea[] unpinnedTabAreas = this.UnpinnedTabAreas;
 			for ( int i = 0; i < unpinnedTabAreas.Length; i++ )
 			{
-				UnpinnedTabArea area = unpinnedTabAreas[i];
-				this.InitializeContextMenu( area );
+				this.InitializeContextMenu( unpinnedTabAreas[i] );
 			}
 
 			foreach ( DockableWindow dockableWindow in this.DockableWindows )
@@ -594,12 +593,9 @@ namespace Infragistics.Win.UltraWinDock
 
 			location = control.PointToClient(location);
 
-			Rectangle rect = control.ClientRectangle;
-			bool contains = rect.Contains(location);
-
 			// If the mouse is over a visible child control, no items are added and the menu stays
 			// empty, so it never shows for a pane that is not under the mouse.
-			if(contains)
+			if(control.ClientRectangle.Contains(location))
 			{
 				try
 				{
