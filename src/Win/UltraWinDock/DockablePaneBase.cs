@@ -90,13 +90,13 @@ namespace Infragistics.Win.UltraWinDock
         /// <summary>
         /// The index of this child when the pane is in a floating state.
         /// </summary>
-        private int floatingParentIndex = DockablePaneBase.ParentIndexDefault;
+        private int floatingParentIndex = ParentIndexDefault;
         internal const int ParentIndexDefault = -1;
 
         /// <summary>
         /// The index of this child when the pane is in a docked state.
         /// </summary>
-        private int dockedParentIndex = DockablePaneBase.ParentIndexDefault;
+        private int dockedParentIndex = ParentIndexDefault;
 
         /// <summary>
         /// The default value of Maximized property.
