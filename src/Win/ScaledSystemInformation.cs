@@ -101,9 +101,7 @@ namespace Infragistics.Win
         /// </summary>
         private static string[] GetNativeWindowMethodsSystemMetricsStrings(PropertyInfo prop)
         {
-            // Returns null for any name without a mapping, including names that IsValidProperty
-            // accepts, such as MenuHeight's neighbours that have no case here. Callers must handle
-            // a null result.
+            // Returns null for any name without a mapping. Callers must handle a null result.
             switch (prop.Name)
             {
                 case "Border3DSize":

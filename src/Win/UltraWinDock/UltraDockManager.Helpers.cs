@@ -270,7 +270,7 @@ namespace Infragistics.Win.UltraWinDock
 			}
 		}
 
-		#endregion GetAllControlPanes
+		#endregion GetPanesCollection
 		
 		/// <summary>
 		/// Internal method used by the DockableWindow to show an unpinned tooltip.
